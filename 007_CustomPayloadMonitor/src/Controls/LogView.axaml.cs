@@ -1,0 +1,16 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+using CustomPayloadMonitor.Views;
+
+
+namespace CustomPayloadMonitor.Views
+{
+    internal sealed partial class LogView : UserControl
+    {
+        public LogView()
+        {
+            InitializeComponent();
+        }
+    }
+}

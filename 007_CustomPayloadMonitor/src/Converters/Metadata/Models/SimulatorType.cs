@@ -1,0 +1,7 @@
+namespace CustomPayloadMonitor.Internal.Models.Metadata;
+internal enum SimulatorType
+{
+    None,
+    Triangle,
+    Scalar
+}

@@ -1,0 +1,9 @@
+namespace CustomPayloadMonitor.Models
+{
+    public enum UpdateCloseAction
+    {
+        Skip,
+        Later,
+        Update
+    }
+}

@@ -1,0 +1,45 @@
+namespace CustomPayloadMonitor.Internal.Models;
+
+internal enum ConnectionStatus
+{
+    NotConnected,
+    NoData,
+    DataReceived
+}
+
+internal enum DroneStatus
+{
+    NoDrone,
+    NoData,
+    AutopilotError,
+    Connected
+}
+
+internal enum GeneralStatus
+{
+    InAir,
+    Simulation,
+    SimulationTerrainFollowing,
+    NoDrone
+}
+
+internal enum SkyHubStatus
+{
+    NotConnected,
+    Discovered,
+    Connected,
+    Error
+}
+
+internal enum SkyHubArchitecture
+{
+    Arm,
+    Arm64
+}
+
+internal enum QuamenexStatus
+{
+    NotConnected,
+    Connecting,
+    Connected
+}

@@ -1,0 +1,7 @@
+namespace CustomPayloadMonitor.Commands;
+
+internal interface ICommand
+{
+    string CommandInfo();
+    string CommandName();
+}

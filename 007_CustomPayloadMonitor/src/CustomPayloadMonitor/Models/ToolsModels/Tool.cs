@@ -1,0 +1,18 @@
+using CustomPayloadMonitor.ViewModels;
+using ReactiveUI;
+
+namespace CustomPayloadMonitor.Models.ToolsModels
+{
+    public class Tool : ViewModelBase
+    {
+        protected bool isDialogOpen;
+
+        private double _progressBarValue;
+
+        public double ProgressBarValue
+        {
+            get => _progressBarValue;
+            set => this.RaiseAndSetIfChanged(ref _progressBarValue, value);
+        }
+    }
+}

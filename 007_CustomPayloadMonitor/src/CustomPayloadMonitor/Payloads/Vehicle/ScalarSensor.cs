@@ -1,0 +1,13 @@
+namespace CustomPayloadMonitor.Payloads.Vehicle
+{
+    public enum ScalarSensor
+    {
+        Altimeter,
+        ConductivityMeter,
+        CustomSensor,
+        EchoSounder,
+        GasDetector,
+        MetalDetector,
+        Anemometer
+    }
+}

@@ -1,0 +1,8 @@
+namespace CustomPayloadMonitor.ViewModels
+{
+    public enum TypeOfUpdate
+    {
+        Cpm,
+        SkyHub
+    }
+}

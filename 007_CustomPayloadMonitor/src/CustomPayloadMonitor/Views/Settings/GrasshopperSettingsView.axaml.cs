@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace CustomPayloadMonitor.Views.Settings;
+
+internal sealed partial class GrasshopperSettingsView : UserControl
+{
+    public GrasshopperSettingsView()
+    {
+        InitializeComponent();
+    }
+}

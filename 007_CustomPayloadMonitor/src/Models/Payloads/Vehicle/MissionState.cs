@@ -1,0 +1,12 @@
+namespace CustomPayloadMonitor.Internal.Models.Payloads.Vehicle;
+
+internal enum MissionState
+{
+    NotStarted,         
+    Running,            
+    Paused,             
+    Interrupted,       
+    Resumed,          
+    Completed,        
+    Waiting             
+}

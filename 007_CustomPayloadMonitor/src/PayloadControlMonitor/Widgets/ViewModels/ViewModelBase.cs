@@ -1,0 +1,10 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace CustomPayloadMonitor.ViewModels;
+
+internal class ViewModelBase : ObservableValidator
+{
+    public ViewModelBase()
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Layout;
+using Avalonia.Markup.Xaml;
+using Avalonia.Media;
+using Avalonia.Media.Immutable;
+using Avalonia.Styling;
+using CustomPayloadMonitor.Views.Controls;
+
+namespace CustomPayloadMonitor.Views.Pages;
+
+sealed partial class PageStartView : UserControl
+{
+    public PageStartView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,7 @@
+using System.Text;
+
+namespace CustomPayloadMonitor.Internal.Services.Interfaces;
+internal interface IClipboardService
+{
+	internal Task WriteStringBuilderAsync(StringBuilder stringBuilder);
+}

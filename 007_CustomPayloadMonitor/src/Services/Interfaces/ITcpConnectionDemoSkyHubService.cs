@@ -1,0 +1,16 @@
+using System.Threading.Tasks;
+using System.Collections.Generic;
+using QUAMENEX.Sdk.Protocol.Encoding;
+
+namespace CustomPayloadMonitor.Internal.Services.Interfaces;
+
+internal interface ITcpConnectionDemoSkyHubService
+{
+	public delegate void VehicleListChangeHandler(List<Vehicle> vehicles);
+
+	VehicleListChangeHandler VehicleListChanged { get; set; }
+	bool SubscriptionStarted { get; set; }
+
+	Task ConnectAsync(CancellationToken cancellationToken = default);
+	bool SendCommand(string parameter);
+}

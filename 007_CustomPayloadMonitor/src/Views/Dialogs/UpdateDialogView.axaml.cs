@@ -1,0 +1,13 @@
+using Avalonia.Controls;
+using Avalonia.Interactivity;
+
+namespace CustomPayloadMonitor.Views.Dialogs
+{
+    internal sealed partial class UpdateDialogView : Window
+    {
+        public UpdateDialogView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Avalonia.Controls;
+
+namespace CustomPayloadMonitor.Views.Settings
+{
+    internal sealed partial class SettingDoubleView : UserControl
+    {
+        public SettingDoubleView()
+        {
+            InitializeComponent();
+        }
+    }
+}

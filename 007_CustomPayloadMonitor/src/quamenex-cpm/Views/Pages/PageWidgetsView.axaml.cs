@@ -1,0 +1,11 @@
+namespace CustomPayloadMonitor.Views.Pages;
+
+using Avalonia.Controls;
+
+internal sealed partial class PageWidgetsView : UserControl
+{
+    public PageWidgetsView()
+    {
+        InitializeComponent();
+    }
+}

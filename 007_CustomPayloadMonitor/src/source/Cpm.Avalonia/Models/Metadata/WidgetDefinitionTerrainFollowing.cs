@@ -1,0 +1,6 @@
+namespace CustomPayloadMonitor.Internal.Models.Metadata;
+
+internal sealed class WidgetDefinitionTerrainFollowing : WidgetDefinitionWithSettings
+{
+
+}
