@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using JetBrains.Annotations;
 using Stat.Diagnostics.Properties;
@@ -14,7 +15,7 @@ namespace Stat.Diagnostics {
         [NotNull]
         public static T NotNull<T> (
             [CanBeNull, NoEnumeration, AssertionCondition (AssertionConditionType.IS_NOT_NULL)] T value,
-            [NotNull, InvokerParameterName] string parameterName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) {
             if (value is null) {
                 throw new ArgumentNullException (NotEmpty (parameterName, nameof (parameterName)));
             }
@@ -42,7 +43,7 @@ namespace Stat.Diagnostics {
         [NotNull]
         public static string NotEmpty (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)] string value,
-            [NotNull, InvokerParameterName] string parameterName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) {
             if (value is null) {
                 throw new ArgumentNullException (NotEmpty (parameterName, nameof (parameterName)));
             }
@@ -79,7 +80,7 @@ namespace Stat.Diagnostics {
 
         [AssertionMethod]
         [ContractAnnotation ("value:null => null; value:notnull => notnull")]
-        public static string NullButNotEmpty ([CanBeNull] string value, [NotNull, InvokerParameterName] string parameterName) {
+        public static string NullButNotEmpty ([CanBeNull] string value, [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) {
             if (value is not null && (value.Length == 0 || value.Trim ().Length == 0)) {
                 throw new ArgumentException (Resources.ArgumentIsEmpty (NotEmpty (parameterName, nameof (parameterName))));
             }
@@ -108,7 +109,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyList<T> NotEmpty<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyList<T> value,
-            [NotNull, InvokerParameterName] string parameterName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) {
             if (NotNull (value, parameterName).Count == 0) {
                 throw new ArgumentException (Resources.CollectionArgumentIsEmpty (NotEmpty (parameterName, nameof (parameterName))));
             }
@@ -121,7 +122,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyCollection<T> NotEmpty<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyCollection<T> value,
-            [NotNull, InvokerParameterName] string parameterName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) {
             if (NotNull (value, parameterName).Count == 0) {
                 throw new ArgumentException (Resources.CollectionArgumentIsEmpty (NotEmpty (parameterName, nameof (parameterName))));
             }
@@ -134,7 +135,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyList<T> HasNoNulls<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyList<T> value,
-            [NotNull, InvokerParameterName] string parameterName) where T : class {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) where T : class {
             if (NotNull (value, parameterName).Any (e => e is null)) {
                 throw new ArgumentException (Resources.CollectionArgumentHasNulls (NotEmpty (parameterName, nameof (parameterName))));
             }
@@ -147,7 +148,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyCollection<T> HasNoNulls<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyCollection<T> value,
-            [NotNull, InvokerParameterName] string parameterName) where T : class {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) where T : class {
             if (NotNull (value, parameterName).Any (e => e is null)) {
                 throw new ArgumentException (Resources.CollectionArgumentHasNulls (NotEmpty (parameterName, nameof (parameterName))));
             }
@@ -160,7 +161,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyList<string> HasNoEmptyElements (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyList<string> value,
-            [NotNull, InvokerParameterName] string parameterName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) {
             if (NotNull (value, parameterName).Any (string.IsNullOrWhiteSpace)) {
                 throw new ArgumentException (Resources.CollectionArgumentHasEmptyElements (NotEmpty (parameterName, nameof (parameterName))));
             }
@@ -173,7 +174,7 @@ namespace Stat.Diagnostics {
         public static string IsMatch (
             [CanBeNull] string value,
             [NotNull] string pattern,
-            [NotNull, InvokerParameterName] string parameterName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string parameterName = null) {
             if (!Regex.IsMatch (NotEmpty (value, parameterName), NotEmpty (pattern, nameof (pattern)))) {
                 throw new ArgumentException (Resources.StringDoesNotMatchThePattern (value, parameterName, pattern));
             }

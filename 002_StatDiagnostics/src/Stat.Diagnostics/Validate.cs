@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using JetBrains.Annotations;
 using Stat.Diagnostics.Properties;
@@ -13,7 +14,7 @@ namespace Stat.Diagnostics {
         [NotNull]
         public static T NotNull<T> (
             [CanBeNull, NoEnumeration, AssertionCondition (AssertionConditionType.IS_NOT_NULL)] T value,
-            [NotNull, InvokerParameterName] string objectName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) {
             if (value is null) {
                 throw new ApplicationStateException (Resources.ObjectNull (Check.NotEmpty (objectName, nameof (objectName))));
             }
@@ -41,7 +42,7 @@ namespace Stat.Diagnostics {
         [NotNull]
         public static string NotEmpty (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)] string value,
-            [NotNull, InvokerParameterName] string objectName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) {
             if (value is null) {
                 throw new ApplicationStateException (Resources.StringIsEmpty (Check.NotEmpty (objectName, nameof (objectName))));
             }
@@ -78,7 +79,7 @@ namespace Stat.Diagnostics {
 
         [AssertionMethod]
         [ContractAnnotation ("value:null => null; value:notnull => notnull")]
-        public static string NullButNotEmpty ([CanBeNull] string value, [NotNull, InvokerParameterName] string objectName) {
+        public static string NullButNotEmpty ([CanBeNull] string value, [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) {
             if (value is not null && (value.Length == 0 || value.Trim ().Length == 0)) {
                 throw new ApplicationStateException (Resources.StringIsEmpty (Check.NotEmpty (objectName, nameof (objectName))));
             }
@@ -107,7 +108,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyList<T> NotEmpty<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyList<T> value,
-            [NotNull, InvokerParameterName] string objectName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) {
             if (NotNull (value, objectName).Count == 0) {
                 throw new ApplicationStateException (Resources.CollectionIsEmpty (Check.NotEmpty (objectName, nameof (objectName))));
             }
@@ -120,7 +121,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyCollection<T> NotEmpty<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyCollection<T> value,
-            [NotNull, InvokerParameterName] string objectName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) {
             if (NotNull (value, objectName).Count == 0) {
                 throw new ApplicationStateException (Resources.CollectionIsEmpty (Check.NotEmpty (objectName, nameof (objectName))));
             }
@@ -133,7 +134,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyList<T> HasNoNulls<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyList<T> value,
-            [NotNull, InvokerParameterName] string objectName) where T : class {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) where T : class {
             if (NotNull (value, objectName).Any (e => e is null)) {
                 throw new ApplicationStateException (Resources.CollectionHasNulls (Check.NotEmpty (objectName, nameof (objectName))));
             }
@@ -146,7 +147,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyCollection<T> HasNoNulls<T> (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyCollection<T> value,
-            [NotNull, InvokerParameterName] string objectName) where T : class {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) where T : class {
             if (NotNull (value, objectName).Any (e => e is null)) {
                 throw new ApplicationStateException (Resources.CollectionHasNulls (Check.NotEmpty (objectName, nameof (objectName))));
             }
@@ -159,7 +160,7 @@ namespace Stat.Diagnostics {
         public static IReadOnlyList<string> HasNoEmptyElements (
             [CanBeNull, AssertionCondition (AssertionConditionType.IS_NOT_NULL)]
             IReadOnlyList<string> value,
-            [NotNull, InvokerParameterName] string objectName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) {
             if (NotNull (value, objectName).Any (string.IsNullOrWhiteSpace)) {
                 throw new ApplicationStateException (Resources.CollectionHasEmptyElements (NotEmpty (objectName, nameof (objectName))));
             }
@@ -172,7 +173,7 @@ namespace Stat.Diagnostics {
         public static string IsMatch (
             [CanBeNull] string value,
             [NotNull] string pattern,
-            [NotNull, InvokerParameterName] string objectName) {
+            [NotNull, InvokerParameterName, CallerArgumentExpression ("value")] string objectName = null) {
             if (!Regex.IsMatch (NotNull (value, objectName), Check.NotEmpty (pattern, nameof (pattern)))) {
                 throw new ApplicationStateException (Resources.StringDoesNotMatchThePattern (value, objectName, pattern));
             }

@@ -295,9 +295,9 @@ namespace QUAMENEX.Sdk.Protocol.Encoding {
   }
   [global::ProtoBuf.ProtoContract(Name=@"HomeLocationSource")]
   public enum HomeLocationSource {
-    [global::ProtoBuf.ProtoEnum(Name=@"HLS_EXPLICIT", Value=0)]
+    [global::ProtoBuf.ProtoEnum(Name=@"HLS_EXPLICIT")]
     HLS_EXPLICIT = 0,
-    [global::ProtoBuf.ProtoEnum(Name=@"HLS_FIRST_WAYPOINT", Value=1)]
+    [global::ProtoBuf.ProtoEnum(Name=@"HLS_FIRST_WAYPOINT")]
     HLS_FIRST_WAYPOINT = 1
   }
 }
