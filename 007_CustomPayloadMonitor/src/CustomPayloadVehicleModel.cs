@@ -13,6 +13,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Stat.Common;
 using Stat.Hosting.Avalonia;
 using QUAMENEX.Sdk.Protocol.Encoding;
+using Action = System.Action;
 
 namespace CustomPayloadMonitor;
 

@@ -10,7 +10,6 @@ using Avalonia;
 using Avalonia.Controls;
 using CommunityToolkit.Mvvm.Messaging;
 using CustomPayloadMonitor.Internal.Logging;
-using CustomPayloadMonitor.Internal.Messages;
 using CustomPayloadMonitor.Internal.Services;
 using CustomPayloadMonitor.Internal.Services.FirmwareUpdater;
 using CustomPayloadMonitor.Internal.Services.Interfaces;

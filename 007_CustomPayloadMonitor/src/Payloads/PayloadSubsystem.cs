@@ -1,5 +1,6 @@
 using System;
 using QUAMENEX.Sdk.Protocol.Encoding;
+using Action = System.Action;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Stat.Hosting.Avalonia;

@@ -129,7 +129,7 @@ internal sealed class TcpConnectionService : ITcpConnectionService
                                  {
                                      Thread.Sleep(2000);
 
-                                     if (_navigationService.CurrentPage == Internal.Models.Navigation.NavigationPage.Nothing)
+                                     if (_navigationService.CurrentPage == Internal.Models.Navigation.NavigationPage.Start)
                                      {
                                          _navigationService.NavigateToStartPage();
                                      }

@@ -1,4 +1,5 @@
 using System;
+using Timer = System.Timers.Timer;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -42,7 +43,7 @@ internal sealed partial class ScalarExtendedWidgetViewModel : BaseWidgetViewMode
         INavigationService navigationService,
         IFactoryService factoryService) : base(navigationService, factoryService)
     {
-        _value = new ScalarSensorStatus(-1, Health.NoValue, _payloadMessageId);
+        _value = new ScalarSensorStatus(-1f, Health.NoValue, _payloadMessageId);
         Plot = new ScalarPlot();
     }
 
@@ -97,7 +98,7 @@ internal sealed partial class ScalarExtendedWidgetViewModel : BaseWidgetViewMode
         base.Initialize(scalarWidgetFileSettings);
 
         var baseSettingViewModel =
-            FactoryService.GetSettingViewModel<SettingViewModelBase>(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
+            FactoryService.GetSettingViewModel(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
                 SettingDoubleViewModel;
 
         Validate.NotNull(baseSettingViewModel);
@@ -105,14 +106,14 @@ internal sealed partial class ScalarExtendedWidgetViewModel : BaseWidgetViewMode
         baseSettingViewModel.PropertyChanged += PayloadMessageIdChanged;
 
         var minValueBaseSettingViewModel =
-            FactoryService.GetSettingViewModel<SettingViewModelBase>(MinValueSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
+            FactoryService.GetSettingViewModel(MinValueSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
                 SettingDoubleViewModel;
         Validate.NotNull(minValueBaseSettingViewModel);
         MinDataValue = minValueBaseSettingViewModel.LastReceivedData ?? minValueBaseSettingViewModel.DefaultData;
         minValueBaseSettingViewModel.PropertyChanged += MinValueChanged;
 
         var maxValueBaseSettingViewModel =
-            FactoryService.GetSettingViewModel<SettingViewModelBase>(MaxValueSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
+            FactoryService.GetSettingViewModel(MaxValueSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
                 SettingDoubleViewModel;
         Validate.NotNull(maxValueBaseSettingViewModel);
         MaxDataValue = maxValueBaseSettingViewModel.LastReceivedData ?? maxValueBaseSettingViewModel.DefaultData;
@@ -129,7 +130,7 @@ internal sealed partial class ScalarExtendedWidgetViewModel : BaseWidgetViewMode
                     WidgetState = ConnectionStatus.NoData;
                     break;
                 default:
-                    Value = new ScalarSensorStatus(-1, Health.NoValue, _payloadMessageId);
+                    Value = new ScalarSensorStatus(-1f, Health.NoValue, _payloadMessageId);
                     break;
             }
         };
@@ -178,21 +179,21 @@ internal sealed partial class ScalarExtendedWidgetViewModel : BaseWidgetViewMode
                 StopSimulation();
                 _simulationTimer.Dispose();
 
-                if (FactoryService.GetSettingViewModel<SettingViewModelBase>(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex)
+                if (FactoryService.GetSettingViewModel(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex)
                     is SettingDoubleViewModel
                     setting)
                 {
                     setting.PropertyChanged -= PayloadMessageIdChanged;
                 }
 
-                if (FactoryService.GetSettingViewModel<SettingViewModelBase>(MinValueSettingId, WidgetFileSettings.Identifier.InstanceIndex)
+                if (FactoryService.GetSettingViewModel(MinValueSettingId, WidgetFileSettings.Identifier.InstanceIndex)
                     is SettingDoubleViewModel
                     minValue)
                 {
                     minValue.PropertyChanged -= MinValueChanged;
                 }
 
-                if (FactoryService.GetSettingViewModel<SettingViewModelBase>(MaxValueSettingId, WidgetFileSettings.Identifier.InstanceIndex)
+                if (FactoryService.GetSettingViewModel(MaxValueSettingId, WidgetFileSettings.Identifier.InstanceIndex)
                     is SettingDoubleViewModel
                     maxValue)
                 {
@@ -260,7 +261,7 @@ internal sealed partial class ScalarExtendedWidgetViewModel : BaseWidgetViewMode
     private void StopSimulation()
     {
         _simulationTimer.Stop();
-        Value = new ScalarSensorStatus(-1, Health.NoValue, _payloadMessageId);
+        Value = new ScalarSensorStatus(-1f, Health.NoValue, _payloadMessageId);
         Plot.ClearData();
     }
 

@@ -1,4 +1,5 @@
 using System;
+using Timer = System.Timers.Timer;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -37,7 +38,7 @@ internal sealed partial class ScalarWidgetViewModel : BaseWidgetViewModel
         INavigationService navigationService,
         IFactoryService factoryService) : base(navigationService, factoryService)
     {
-        _value = new ScalarSensorStatus(-1, Health.NoValue, _payloadMessageId);
+        _value = new ScalarSensorStatus(-1f, Health.NoValue, _payloadMessageId);
         Plot = new ScalarPlot();
     }
 
@@ -88,7 +89,7 @@ internal sealed partial class ScalarWidgetViewModel : BaseWidgetViewModel
         base.Initialize(scalarMinMaxWidgetFileSettings);
 
         var baseSettingViewModel =
-            FactoryService.GetSettingViewModel<SettingViewModelBase>(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
+            FactoryService.GetSettingViewModel(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex) as
                 SettingDoubleViewModel;
 
         Validate.NotNull(baseSettingViewModel);
@@ -106,7 +107,7 @@ internal sealed partial class ScalarWidgetViewModel : BaseWidgetViewModel
                     WidgetState = ConnectionStatus.NoData;
                     break;
                 default:
-                    Value = new ScalarSensorStatus(-1, Health.NoValue, _payloadMessageId);
+                    Value = new ScalarSensorStatus(-1f, Health.NoValue, _payloadMessageId);
                     break;
             }
         };
@@ -155,7 +156,7 @@ internal sealed partial class ScalarWidgetViewModel : BaseWidgetViewModel
                 StopSimulation();
                 _simulationTimer.Dispose();
 
-                if (FactoryService.GetSettingViewModel<SettingViewModelBase>(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex)
+                if (FactoryService.GetSettingViewModel(PayloadMessageIdSettingId, WidgetFileSettings.Identifier.InstanceIndex)
                     is SettingDoubleViewModel
                     setting)
                 {
@@ -189,7 +190,7 @@ internal sealed partial class ScalarWidgetViewModel : BaseWidgetViewModel
     private void StopSimulation()
     {
         _simulationTimer.Stop();
-        Value = new ScalarSensorStatus(-1, Health.NoValue, _payloadMessageId);
+        Value = new ScalarSensorStatus(-1f, Health.NoValue, _payloadMessageId);
         Plot.ClearData();
     }
 

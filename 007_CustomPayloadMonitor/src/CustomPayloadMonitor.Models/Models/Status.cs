@@ -34,7 +34,11 @@ internal enum SkyHubStatus
 internal enum SkyHubArchitecture
 {
     Arm,
-    Arm64
+    Arm64,
+    X86,
+    Unknown,
+    ARM = Arm,
+    Armv7l = Arm,
 }
 
 internal enum QuamenexStatus

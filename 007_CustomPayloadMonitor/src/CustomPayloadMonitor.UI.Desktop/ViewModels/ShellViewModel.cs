@@ -11,7 +11,7 @@ using CustomPayloadMonitor.ViewModels.Settings;
 using Microsoft.Extensions.DependencyInjection;
 using Stat.Diagnostics;
 
-namespace CustomPayloadMonitor.ViewModels;
+namespace CustomPayloadMonitor.ViewModels.Pages;
 
 internal sealed partial class ShellViewModel : ViewModelBase, INavigationService
 {

@@ -3,7 +3,8 @@ namespace CustomPayloadMonitor.Commands;
 public enum AltitudeSource: int
 {
     ALTIMETER          = 0,
-    FLIGHT_CONTROLLER  = 1
+    FLIGHT_CONTROLLER  = 1,
+    Rangefinder        = ALTIMETER
 }
 
 public enum Commands : byte
@@ -29,4 +30,19 @@ public enum Commands : byte
     PauseGrasshopper = 0x97,
     GprRestart = 0xFF,
     BigDataCommand = 0xFB,
+
+    ActivateTerrainFollowingInMission = 0x98,
+    Error1_Sig_Rst = 0x99,
+    Reload = 0x9A,
+    ReloadApp = 0x9B,
+    ReloadPayload = 0x9C,
+    ReloadWidgets = 0x9D,
+
+    GET_VERSION = FirmwareVersionRequest,
+    EXIT_TO_BASIC = Reset,
+    VehicleReboot = GprRestart,
+    ActivateGrasshopper = StartGrasshopper,
+    ActivateObstacleAvoidance = StartObstacleAvoidance,
+    DeactivateObstacleAvoidance = StopObstacleAvoidance,
+    ActivateTerrainFollowing = StartTerrainFollowing,
 }

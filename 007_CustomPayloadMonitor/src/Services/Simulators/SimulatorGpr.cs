@@ -1,4 +1,3 @@
-using CustomPayloadMonitor.Payloads.Gpr;
 using System;
 
 namespace CustomPayloadMonitor.Internal.Services.Simulators;

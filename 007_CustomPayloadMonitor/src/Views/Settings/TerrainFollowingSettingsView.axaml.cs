@@ -12,18 +12,10 @@ using CustomPayloadMonitor.Properties;
 
 namespace CustomPayloadMonitor.Views.Settings;
 
-internal sealed class TerrainFollowingSettingsView : UserControl
+internal sealed partial class TerrainFollowingSettingsView : UserControl
 {
     public TerrainFollowingSettingsView()
     {
         InitializeComponent();
-    }
-
-    [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0")]
-    [ExcludeFromCodeCoverage]
-    public void InitializeComponent(bool loadXaml = true)
-    {
-        if (loadXaml)
-            AvaloniaXamlLoader.Load(this);
     }
 }

@@ -10,7 +10,6 @@ using CustomPayloadMonitor.Internal;
 using CustomPayloadMonitor.Internal.Models;
 using CustomPayloadMonitor.Properties;
 using CustomPayloadMonitor.ViewModels.Widgets;
-using ISensorItem = Cpm.Data.Payloads.Custom.ISensorItem;
 
 namespace CustomPayloadMonitor.Views.Widgets;
 

@@ -28,7 +28,6 @@ internal sealed partial class TerrainFollowingSettingsViewModel : BaseSettingsVi
     private          bool                              _initialCreateExecuted;
     private          bool                              _refreshExecuted;
 
-    [property: ExcludeFromCodeCoverage]
     [ObservableProperty]
     [NotifyDataErrorInfo]
     [Required(ErrorMessageResourceType = typeof(Resources), ErrorMessageResourceName = nameof(Resources.ErrorNameRequired), AllowEmptyStrings = false)]
@@ -36,7 +35,6 @@ internal sealed partial class TerrainFollowingSettingsViewModel : BaseSettingsVi
     [NotifyCanExecuteChangedFor(nameof(ResetSettingsCommand))]
     private string _displayName = default!;
 
-    [property: ExcludeFromCodeCoverage]
     [ObservableProperty]
     [NotifyDataErrorInfo]
     [Required(ErrorMessageResourceType = typeof(Resources), ErrorMessageResourceName = nameof(Resources.ErrorShortNameRequired), AllowEmptyStrings = false)]

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +32,7 @@ internal sealed partial class GrasshopperSettingsViewModel : BaseSettingsViewMod
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(SaveSettingsCommand))]
     [NotifyCanExecuteChangedFor(nameof(ResetSettingsCommand))]
-    [property: Required(
+    [Required(
         ErrorMessageResourceType = typeof(Resources),
         ErrorMessageResourceName = nameof(Resources.ErrorNameRequired),
         AllowEmptyStrings = false)]
@@ -41,7 +42,7 @@ internal sealed partial class GrasshopperSettingsViewModel : BaseSettingsViewMod
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(SaveSettingsCommand))]
     [NotifyCanExecuteChangedFor(nameof(ResetSettingsCommand))]
-    [property: Required(
+    [Required(
         ErrorMessageResourceType = typeof(Resources),
         ErrorMessageResourceName = nameof(Resources.ErrorShortNameRequired),
         AllowEmptyStrings = false)]
@@ -105,6 +106,14 @@ internal sealed partial class GrasshopperSettingsViewModel : BaseSettingsViewMod
                    allSettings
                    || Settings.Any(setting => !setting.DataReceived)
                );
+    }
+
+    private void OnSettingPropertyChanged(object? sender, PropertyChangedEventArgs e)
+    {
+        RefreshSettingsCommand.NotifyCanExecuteChanged();
+        ResetSettingsCommand.NotifyCanExecuteChanged();
+        SaveSettingsCommand.NotifyCanExecuteChanged();
+        ReloadCommand.NotifyCanExecuteChanged();
     }
 
     [RelayCommand(CanExecute = nameof(CanRefreshSettings))]

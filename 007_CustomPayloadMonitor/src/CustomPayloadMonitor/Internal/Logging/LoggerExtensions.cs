@@ -3,15 +3,13 @@ using CustomPayloadMonitor.Internal.Models;
 using CustomPayloadMonitor.Internal.Models.Logging;
 using CustomPayloadMonitor.Internal.Models.Payloads.Vehicle;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
-using CustomPayloadMonitor.Payloads.AdditionalTest;
 using CustomPayloadMonitor.Payloads.Implementations;
-using CustomPayloadMonitor.Payloads.PayloadSubsystem;
+using static CustomPayloadMonitor.Payloads.PayloadSubsystem;
 using CustomPayloadMonitor.Properties;
 using CustomPayloadMonitor.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Renci.SshNet.Sftp;
 using Stat.Common;
-using Stat.Diagnostics.Json;
 using Stat.Hosting.Avalonia;
 using Stat.Logging;
 using System;
@@ -973,6 +971,20 @@ internal static class LoggerExtensions
             id: 115,
             name: nameof(ManageLogsViewModelEraseAllLogsAsyncStopSuccess)),
         formatString: Resources.LogManageLogsViewModelEraseAllLogsAsyncStopSuccess);
+
+    private static readonly Action<ILogger, string, long, bool, Exception?> s_manageLogsViewModelEraseAllLogsLogSftpFile = LoggerMessage.Define<string, long, bool>(
+        logLevel: LogLevel.Debug,
+        eventId: new EventId(
+            id: 118,
+            name: nameof(ManageLogsViewModelEraseAllLogsLogSftpFile)),
+        formatString: Resources.GetString("LogManageLogsViewModelEraseAllLogsLogSftpFile"));
+
+    private static readonly Action<ILogger, double, double, Exception?> s_manageLogsViewModelEraseAllLogsLog = LoggerMessage.Define<double, double>(
+        logLevel: LogLevel.Debug,
+        eventId: new EventId(
+            id: 119,
+            name: nameof(ManageLogsViewModelEraseAllLogsLog)),
+        formatString: Resources.GetString("LogManageLogsViewModelEraseAllLogsLog"));
 
     private static readonly Action<ILogger, Exception?> s_manageLogsViewModelEraseAllLogsAsyncStopCancel = LoggerMessage.Define(
         logLevel: LogLevel.Information,
@@ -3097,6 +3109,34 @@ internal static class LoggerExtensions
                 logLevel: LogLevel.Information,
                 exception: null);
         }
+    }
+
+    internal static void ManageLogsViewModelEraseAllLogsLogSftpFile(
+        this ILogger logger,
+        string name,
+        long length,
+        bool isRegularFile,
+        Exception? exception = default)
+    {
+        s_manageLogsViewModelEraseAllLogsLogSftpFile(
+            arg1: logger,
+            arg2: name,
+            arg3: length,
+            arg4: isRegularFile,
+            arg5: exception);
+    }
+
+    internal static void ManageLogsViewModelEraseAllLogsLog(
+        this ILogger logger,
+        double actualMegaBytes,
+        double totalMegaBytes,
+        Exception? exception = default)
+    {
+        s_manageLogsViewModelEraseAllLogsLog(
+            arg1: logger,
+            arg2: actualMegaBytes,
+            arg3: totalMegaBytes,
+            arg4: exception);
     }
 
     internal static void ManageLogsViewModelEraseAllLogsAsyncStopCancel(

@@ -2,7 +2,9 @@ using CustomPayloadMonitor.Internal.Models.Metadata;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
 using Stat.Diagnostics;
 using System.Linq;
+using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
+using Microsoft.Extensions.Logging;
 
 namespace CustomPayloadMonitor.Internal.Services;
 

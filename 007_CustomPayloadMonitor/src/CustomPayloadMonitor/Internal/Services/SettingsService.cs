@@ -3,7 +3,9 @@ using CustomPayloadMonitor.Internal.Services.Interfaces;
 using Stat.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
+using Microsoft.Extensions.Logging;
 
 namespace CustomPayloadMonitor.Internal.Services;
 
@@ -24,7 +26,7 @@ internal sealed class SettingsService : ISettingsService
 
     [MemberNotNull(nameof(_applicationSettings))]
     public T? GetSettings<T>(string id, int? instanceIndex = null)
-        where T : Settings.Base
+        where T : Models.Settings.Base
     {
         Check.NotEmpty(id);
 
@@ -35,7 +37,7 @@ internal sealed class SettingsService : ISettingsService
 
     [MemberNotNull(nameof(_applicationSettings))]
     public void AddUpdateSettings<T>(T settings)
-        where T : Settings.Base
+        where T : Models.Settings.Base
     {
         Check.NotNull(settings);
 
@@ -157,7 +159,10 @@ internal sealed class SettingsService : ISettingsService
 
         _logger.SettingsServiceCreateDefaultSettingsStart();
 
-        _applicationSettings = new ApplicationSettings();
+        _applicationSettings = new ApplicationSettings
+        {
+            Settings = [new SkyHubSettings(), new QuamenexSettings(), new ManageLogsSettings(), new ApplicationWindow(), new WidgetsList()],
+        };
 
         _logger.SettingsServiceCreateDefaultSettingsStopSuccess();
     }

@@ -160,7 +160,7 @@ internal sealed class SshClientService : ISshClientService
                         sizeProgress.Report(downloaded);
                     });
 
-                await sftpClient.EndDownloadFileAsync(sftpDownloadAsyncResult).ConfigureAwait(false);
+                await Task.Factory.FromAsync(sftpDownloadAsyncResult, sftpClient.EndDownloadFile).ConfigureAwait(false);
             }
         }
     }

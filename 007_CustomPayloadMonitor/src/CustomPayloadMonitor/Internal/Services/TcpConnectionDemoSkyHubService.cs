@@ -1,7 +1,7 @@
 using Avalonia.Threading;
 
 using CustomPayloadMonitor.Payloads;
-using CustomPayloadMonitor.Payloads.PayloadSubsystem;
+using static CustomPayloadMonitor.Payloads.PayloadSubsystem;
 using CustomPayloadMonitor.ViewModels;
 using CustomPayloadMonitor.ViewModels.Pages;
 
@@ -88,7 +88,7 @@ internal sealed class TcpConnectionDemoSkyHubService : ITcpConnectionDemoSkyHubS
             _requestSocket.Connect(endpoint);
             List<byte> bytes =
             [
-                (byte)PayloadMessageType.AuthorityRequest,
+                (byte)Payloads.PayloadSubsystem.PayloadType.Gpr,
                 0x80
             ];
             byte[] buffer = Convert.FromBase64String(parameter);

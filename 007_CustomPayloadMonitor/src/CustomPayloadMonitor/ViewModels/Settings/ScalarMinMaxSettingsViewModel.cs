@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -94,10 +95,10 @@ internal sealed partial class ScalarMinMaxSettingsViewModel : BaseSettingsViewMo
                                         ISettingsService settingsService,
                                         LinkViewModel linkViewModel,
                                         ICommandSenderService commandSenderService ) {
-    _serviceProvider = serviceProvider.NotNull( nameof( serviceProvider ) );
-    _settingsService = settingsService.NotNull( nameof( settingsService ) );
-    _linkViewModel = linkViewModel.NotNull( nameof( linkViewModel ) );
-    _commandSenderService = commandSenderService.NotNull( nameof( commandSenderService ) );
+    _serviceProvider = Check.NotNull( serviceProvider, nameof( serviceProvider ) );
+    _settingsService = Check.NotNull( settingsService, nameof( settingsService ) );
+    _linkViewModel = Check.NotNull( linkViewModel, nameof( linkViewModel ) );
+    _commandSenderService = Check.NotNull( commandSenderService, nameof( commandSenderService ) );
 
     Settings.CollectionChanged += ( _, args ) => {
       switch ( args?.Action ) {
@@ -118,8 +119,8 @@ internal sealed partial class ScalarMinMaxSettingsViewModel : BaseSettingsViewMo
   }
 
   internal void Initialize( ScalarMinMaxWidgetFileSettings scalarMinMaxWidgetFileSettings, ScalarMinMaxWidgetFileSettings defaultScalarMinMaxWidgetFileSettings ) {
-    _currentScalarMinMaxWidgetFileSettings = scalarMinMaxWidgetFileSettings.NotNull( nameof( scalarMinMaxWidgetFileSettings ) );
-    _defaultScalarMinMaxWidgetFileSettings = defaultScalarMinMaxWidgetFileSettings.NotNull( nameof( defaultScalarMinMaxWidgetFileSettings ) );
+    _currentScalarMinMaxWidgetFileSettings = Check.NotNull( scalarMinMaxWidgetFileSettings, nameof( scalarMinMaxWidgetFileSettings ) );
+    _defaultScalarMinMaxWidgetFileSettings = Check.NotNull( defaultScalarMinMaxWidgetFileSettings, nameof( defaultScalarMinMaxWidgetFileSettings ) );
 
     Identifier = _currentScalarMinMaxWidgetFileSettings.Identifier;
 
@@ -130,6 +131,13 @@ internal sealed partial class ScalarMinMaxSettingsViewModel : BaseSettingsViewMo
     MaxDataValue = _currentScalarMinMaxWidgetFileSettings.MaxDataValue;
 
     _ = Task.Run( InitialCreateLoopAsync );
+  }
+
+  private void BaseSettingViewModel_PropertyChanged( object? sender, PropertyChangedEventArgs e ) {
+    RefreshSettingsCommand.NotifyCanExecuteChanged();
+    ResetSettingsCommand.NotifyCanExecuteChanged();
+    SaveSettingsCommand.NotifyCanExecuteChanged();
+    ReloadCommand.NotifyCanExecuteChanged();
   }
 
   [RelayCommand( CanExecute = nameof( CanRefreshSettings ) )]
@@ -186,7 +194,7 @@ internal sealed partial class ScalarMinMaxSettingsViewModel : BaseSettingsViewMo
       return;
     }
 
-    if ( !await _serviceProvider.ShowResetSettingsConfirmationDialogAsync().ConfigureAwait( true ) ) {
+    if ( !await DialogsService.ShowResetSettingsConfirmationDialogAsync( _serviceProvider ).ConfigureAwait( true ) ) {
       return;
     }
 
@@ -210,7 +218,7 @@ internal sealed partial class ScalarMinMaxSettingsViewModel : BaseSettingsViewMo
       return;
     }
 
-    if ( !await _serviceProvider.ShowReloadConfirmationDialogAsync().ConfigureAwait( true ) ) {
+    if ( !await DialogsService.ShowReloadConfirmationDialogAsync( _serviceProvider ).ConfigureAwait( true ) ) {
       return;
     }
 
@@ -263,7 +271,7 @@ internal sealed partial class ScalarMinMaxSettingsViewModel : BaseSettingsViewMo
       return;
     }
 
-    if ( !await _serviceProvider.ShowReloadConfirmationDialogAsync().ConfigureAwait( true ) ) {
+    if ( !await DialogsService.ShowReloadConfirmationDialogAsync( _serviceProvider ).ConfigureAwait( true ) ) {
       return;
     }
 

@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CustomPayloadMonitor.Commands;
-using CustomPayloadMonitor.Internal.Extensions.Validation;
-using CustomPayloadMonitor.Internal.Models.Configuration;
 using Stat.Common;
 using Stat.Diagnostics;
 #pragma warning disable MVVMTK0045

@@ -1,7 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CustomPayloadMonitor.Commands;
-using CustomPayloadMonitor.Internal.Extensions.Validation;
-using CustomPayloadMonitor.Internal.Models.Configuration;
 using Stat.Common;
 using Stat.Diagnostics;
 #pragma warning disable MVVMTK0045

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -6,7 +7,6 @@ using System.Threading.Tasks;
 using Avalonia.Threading;
 using CommunityToolkit.Mvvm.Input;
 using CustomPayloadMonitor.Commands;
-using CustomPayloadMonitor.Internal.Extensions.Validation;
 using CustomPayloadMonitor.Internal.Models.Logging;
 using CustomPayloadMonitor.Internal.Services;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
@@ -63,6 +63,14 @@ internal sealed partial class SettingsViewModel : BaseSettingsViewModel
         Task.Run(InitialCreateLoopAsync);
     }
     
+    private void SettingOnPropertyChanged(object? sender, PropertyChangedEventArgs e)
+    {
+        RefreshSettingsCommand.NotifyCanExecuteChanged();
+        ResetSettingsCommand.NotifyCanExecuteChanged();
+        SaveSettingsCommand.NotifyCanExecuteChanged();
+        ReloadCommand.NotifyCanExecuteChanged();
+    }
+
     [RelayCommand(CanExecute = nameof(CanRefreshSettings))]
     private async Task RefreshSettingsAsync(bool allSettings)
     {

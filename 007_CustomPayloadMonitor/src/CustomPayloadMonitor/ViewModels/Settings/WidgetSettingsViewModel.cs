@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -120,6 +121,20 @@ internal sealed partial class WidgetSettingsViewModel : ViewModelBase
 
 	// Use asynchronous command to keep list rendered until commands will be executed.
 	// Prevent background thread issue (other thread owns TAP task).
+	private void OnSettingPropertyChanged(object? sender, PropertyChangedEventArgs e)
+	{
+		RefreshSettingsCommand.NotifyCanExecuteChanged();
+		ResetSettingsCommand.NotifyCanExecuteChanged();
+		SaveSettingsCommand.NotifyCanExecuteChanged();
+	}
+
+	private void OnExtendedSettingPropertyChanged(object? sender, PropertyChangedEventArgs e)
+	{
+		RefreshExtendedSettingsCommand.NotifyCanExecuteChanged();
+		ResetExtendedSettingsCommand.NotifyCanExecuteChanged();
+		SaveExtendedSettingsCommand.NotifyCanExecuteChanged();
+	}
+
 	[RelayCommand(CanExecute = nameof(CanRefreshSettings))]
 	private async Task RefreshSettingsAsync(bool allSettings)
 	{

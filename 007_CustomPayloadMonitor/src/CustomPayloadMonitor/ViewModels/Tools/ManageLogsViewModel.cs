@@ -17,7 +17,6 @@ using CustomPayloadMonitor.Exceptions;
 using CustomPayloadMonitor.Internal.Logging;
 using CustomPayloadMonitor.Internal.Models.Settings;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
-using CustomPayloadMonitor.ViewModels.Window;
 using Microsoft.Extensions.Logging;
 using Renci.SshNet.Sftp;
 using Stat.Diagnostics;
@@ -382,7 +381,7 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
     {
         using (_logger.ManageLogsViewModelDownloadLogsAsyncCreateScope(nameof(ManageLogsViewModel)))
         {
-            _logger.ManageLogsViewModelDownloadLogsAsyncStart();
+            _logger.ManageLogsViewModelDownloadLogsAsyncStart(cancellationToken);
             try
             {
                 var sftpFiles = FindSelectedFiles();
@@ -393,16 +392,15 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
                 {
                     if (cancellationToken.IsCancellationRequested)
                     {
-                        _logger.ManageLogsViewModelDownloadLogsAsyncStopByCancel();
+                        _logger.ManageLogsViewModelDownloadLogsAsyncStopCancel();
                         return;
                     }
 
-                    await using var localFileStream = File.Create(Path.Combine(Settings.TargetPath, sftpFile.Name));
-                    await _sshClientService.DownloadLogFileAsync(sftpFile, localFileStream, size =>
+                    await _sshClientService.DownloadFileAsync(sftpFile, Path.Combine(Settings.TargetPath, sftpFile.Name), new Progress<ulong>(size =>
                     {
                         ProgressBarValue = totalSizeBytes > 0 ? (double)(bytes + (long)size) / totalSizeBytes : 0;
                         LogsFolderSpace = $"{Math.Round((bytes + (long)size) / (1024.0 * 1024.0), 2)}/{Math.Round(totalSizeBytes / (1024.0 * 1024.0), 2)} {Properties.Resources.LabelMegabytes}";
-                    });
+                    }), cancellationToken);
 
                     bytes += sftpFile.Length;
                 }
@@ -425,7 +423,7 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
     {
         using (_logger.ManageLogsViewModelEraseLogsAsyncCreateScope(nameof(ManageLogsViewModel)))
         {
-            _logger.ManageLogsViewModelEraseLogsAsyncStart();
+            _logger.ManageLogsViewModelEraseLogsAsyncStart(cancellationToken);
             try
             {
                 var sftpFiles = FindSelectedFiles();
@@ -436,15 +434,16 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
                 {
                     if (cancellationToken.IsCancellationRequested)
                     {
-                        _logger.ManageLogsViewModelEraseLogsAsyncStopByCancel();
+                        _logger.ManageLogsViewModelEraseLogsAsyncStopCancel();
                         break;
                     }
 
-                    await _sshClientService.DeleteLogFileAsync(sftpFile, size =>
+                    await _sshClientService.DeleteFileAsync(sftpFile, cancellationToken);
+                    var size = (ulong)sftpFile.Length;
                     {
                         ProgressBarValue = totalSizeBytes > 0 ? (double)(bytes + (long)size) / totalSizeBytes : 0;
                         LogsFolderSpace = $"{Math.Round((bytes + (long)size) / (1024.0 * 1024.0), 2)}/{Math.Round(totalSizeBytes / (1024.0 * 1024.0), 2)} {Properties.Resources.LabelMegabytes}";
-                    });
+                    }
 
                     bytes += sftpFile.Length;
                 }
@@ -472,7 +471,7 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
     {
         using (_logger.ManageLogsViewModelEraseAllLogsAsyncCreateScope(nameof(ManageLogsViewModel)))
         {
-            _logger.ManageLogsViewModelEraseAllLogsAsyncStart();
+            _logger.ManageLogsViewModelEraseAllLogsAsyncStart(cancellationToken);
             try
             {
                 var sftpFiles = _allFiles;
@@ -485,11 +484,12 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
 
                     if (cancellationToken.IsCancellationRequested)
                     {
-                        _logger.ManageLogsViewModelEraseAllLogsAsyncStopByCancel();
+                        _logger.ManageLogsViewModelEraseAllLogsAsyncStopCancel();
                         break;
                     }
 
-                    await _sshClientService.DeleteLogFileAsync(sftpFile, size =>
+                    await _sshClientService.DeleteFileAsync(sftpFile, cancellationToken);
+                    var size = (ulong)sftpFile.Length;
                     {
                         var actualBytes = bytes + (long)size;
                         var actualMegaBytes = Math.Round(actualBytes / (1024.0 * 1024.0), 2);
@@ -498,7 +498,7 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
 
                         ProgressBarValue = totalSizeBytes > 0 ? (double)actualBytes / totalSizeBytes : 0;
                         LogsFolderSpace = $"{actualMegaBytes}/{totalMegaBytes} {Properties.Resources.LabelMegabytes}";
-                    });
+                    }
 
                     bytes += sftpFile.Length;
                 }

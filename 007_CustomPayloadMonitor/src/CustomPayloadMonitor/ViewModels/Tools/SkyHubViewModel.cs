@@ -229,7 +229,7 @@ internal partial class SkyHubViewModel : ViewModelToolBase
         IsUpdateEnabled = !value.Equals(Empty);
     }
 
-    protected virtual void OnActivated()
+    protected virtual partial void OnActivated()
     {
         Messenger.Register<SkyHubViewModel, FirmwareVersionMessage>(this,
             (r, m) => { r.Firmware = $"{m.Value.Major}.{m.Value.Minor}.{m.Value.Build} build {m.Value.Revision}"; });

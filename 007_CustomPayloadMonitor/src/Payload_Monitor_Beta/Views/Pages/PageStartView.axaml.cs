@@ -5,7 +5,6 @@ using Avalonia.Markup.Xaml;
 using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Avalonia.Styling;
-using CustomPayloadMonitor.Views.Controls;
 
 namespace CustomPayloadMonitor.Views.Pages;
 

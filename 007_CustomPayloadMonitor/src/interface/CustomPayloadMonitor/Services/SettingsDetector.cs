@@ -1,5 +1,4 @@
 using CustomPayloadMonitor.Internal.Services.Interfaces;
-using CustomPayloadMonitor.Resources;
 using CustomPayloadMonitor.ViewModels.Settings;
 using Microsoft.Extensions.DependencyInjection;
 using Stat.Hosting.Avalonia;

@@ -235,7 +235,7 @@ namespace CustomPayloadMonitor.Payloads.Implementations
                     default:
                         if (!ScalarSensors.ContainsKey(type))
                         {
-                            ScalarSensors.Add(type, new ScalarSensorStatus(-1, Health.NoValue, type));
+                            ScalarSensors.Add(type, new ScalarSensorStatus(-1f, Health.NoValue, type));
                         }
                         ScalarSensors[type] = ParseScalarSensorData(content, type);
                         break;

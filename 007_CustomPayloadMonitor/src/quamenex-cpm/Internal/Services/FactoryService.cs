@@ -36,7 +36,7 @@ internal sealed class FactoryService : IFactoryService
         ILogger<MetadataProviderService> logger)
     {
         _logger = Check.NotNull(logger);
-        using ILoggerScope loggerScope = _logger.FactoryServiceCreateCreateScope("FactoryService");
+        using var loggerScope = _logger.FactoryServiceCreateCreateScope("FactoryService");
 
         _logger.FactoryServiceCreate(metadataProviderService, settingsService, serviceProvider);
 

@@ -9,7 +9,7 @@ namespace CustomPayloadMonitor.Views.Settings
     /// <summary>
     ///     Separate widget appearance settings view.
     /// </summary>
-    internal sealed class WidgetSettingsView : UserControl
+    internal sealed partial class WidgetSettingsView : UserControl
     {
         /// <summary>
         ///     Constructor.
@@ -17,16 +17,6 @@ namespace CustomPayloadMonitor.Views.Settings
         public WidgetSettingsView()
         {
             InitializeComponent();
-        }
-
-        /// <summary>
-        ///     Initialize the view.
-        /// </summary>
-        /// <param name="loadXaml">Load XAML.</param>
-        [ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml) AvaloniaXamlLoader.Load(this);
         }
     }
 }

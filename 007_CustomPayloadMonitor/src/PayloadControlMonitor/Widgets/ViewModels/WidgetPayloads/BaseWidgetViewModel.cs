@@ -1,4 +1,5 @@
 using System;
+using Timer = System.Timers.Timer;
 using System.Timers;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;

@@ -19,20 +19,11 @@ using Avalonia.Xaml.Interactions.Core;
 using CustomPayloadMonitor.Properties;
 namespace CustomPayloadMonitor.Views.Tools
 {
-    internal sealed class ManageLogsView : UserControl
+    internal sealed partial class ManageLogsView : UserControl
     {
         public ManageLogsView()
         {
             InitializeComponent();
-        }
-        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.3.2.0")]
-        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml)
-            {
-                global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
-            }
         }
     }
 }

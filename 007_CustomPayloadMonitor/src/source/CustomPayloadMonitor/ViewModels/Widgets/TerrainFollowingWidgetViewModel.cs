@@ -1,9 +1,11 @@
 #nullable disable
 
 using System;
+using Timer = System.Timers.Timer;
 using System.Threading.Tasks;
 using System.Timers;
 using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.Input;
 using CustomPayloadMonitor.Commands;
 using CustomPayloadMonitor.Internal;
@@ -20,7 +22,7 @@ using Stat.Diagnostics;
 
 namespace CustomPayloadMonitor.ViewModels.Widgets;
 
-internal sealed class TerrainFollowingWidgetViewModel : BaseWidgetViewModel
+internal sealed partial class TerrainFollowingWidgetViewModel : BaseWidgetViewModel
 {
     private readonly IServiceProvider _serviceProvider;
     private readonly LinkViewModel _linkViewModel;

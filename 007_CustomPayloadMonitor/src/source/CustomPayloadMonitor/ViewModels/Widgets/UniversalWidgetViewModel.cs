@@ -3,8 +3,10 @@
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using Avalonia.Threading;
 using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Messaging;
 using CustomPayloadMonitor.Internal;
 using CustomPayloadMonitor.Internal.Models;
 using CustomPayloadMonitor.Internal.Models.Messages;
@@ -19,7 +21,7 @@ using Stat.Diagnostics;
 
 namespace CustomPayloadMonitor.ViewModels.Widgets;
 
-internal sealed class UniversalWidgetViewModel : BaseWidgetViewModel
+internal sealed partial class UniversalWidgetViewModel : BaseWidgetViewModel
 {
     private readonly Timer _simulationTimer = new(Constants.OneSecondTimeout) { AutoReset = true };
 

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Avalonia.Platform.Storage;
 using Avalonia.Threading;
 using CustomPayloadMonitor.Exceptions;
-using CustomPayloadMonitor.Infrastructure.Helpers;
 using CustomPayloadMonitor.Internal;
 using CustomPayloadMonitor.Internal.Logging;
 using CustomPayloadMonitor.Internal.Models;

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System;
 using System.Collections.Specialized;
 using System.Collections.Generic;
@@ -91,6 +92,14 @@ internal sealed partial class ObstacleAvoidanceSettingsViewModel
     [ObservableProperty]
     // ReSharper disable once UnusedMember.Global, UnassignedField.Global, FieldCanBeMadeReadOnly.Global, NotAccessedField.Global
     private string? _displayShortName;
+
+    private void SettingViewModelOnPropertyChanged(object? sender, PropertyChangedEventArgs e)
+    {
+        RefreshSettingsCommand.NotifyCanExecuteChanged();
+        ResetSettingsCommand.NotifyCanExecuteChanged();
+        SaveSettingsCommand.NotifyCanExecuteChanged();
+        ReloadCommand.NotifyCanExecuteChanged();
+    }
 
     [RelayCommand( CanExecute = nameof( CanRefreshSettings ) )]
     private async Task RefreshSettingsAsync( bool allSettings )

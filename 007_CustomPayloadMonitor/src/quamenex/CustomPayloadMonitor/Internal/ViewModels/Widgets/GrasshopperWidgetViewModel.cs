@@ -15,6 +15,7 @@ using CustomPayloadMonitor.ViewModels.Settings;
 using Stat.Common;
 using Stat.Diagnostics;
 using System;
+using Timer = System.Timers.Timer;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Timers;

@@ -12,6 +12,7 @@ using CustomPayloadMonitor.Payloads.Implementations;
 using Stat.Common;
 using Stat.Diagnostics;
 using System;
+using Timer = System.Timers.Timer;
 using System.Threading.Tasks;
 using System.Timers;
 

@@ -108,9 +108,9 @@ internal static class FirmwareVersionChecker
                         .NavigateToToolsPage("Manage SkyHub");
 
                     vm.Update(
-                        dialog: true,
-                        onDownload: () => Running = false,
-                        onCompleted: e =>
+                        isAutoChooseFirmware: true,
+                        onSuccess: () => Running = false,
+                        onFailure: e =>
                         {
                             if (e is OperationCanceledException)
                             {

@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace CustomPayloadMonitor.Views.Widgets;
+
+internal sealed partial class TerrainFollowingWidgetView : UserControl
+{
+    public TerrainFollowingWidgetView()
+    {
+        InitializeComponent();
+    }
+}

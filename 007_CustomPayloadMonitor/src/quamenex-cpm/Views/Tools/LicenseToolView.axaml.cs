@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace CustomPayloadMonitor.Views.Tools;
+
+internal sealed partial class LicenseToolView : UserControl
+{
+    public LicenseToolView()
+    {
+        InitializeComponent();
+    }
+}
