@@ -1,8 +1,6 @@
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-
-using Stat.Hosting.Avalonia;
 
 using Xunit;
 
@@ -11,28 +9,15 @@ namespace CustomPayloadMonitor.Tests.Libraries;
 public class GenericHostTests
 {
     [Fact]
-    public async Task CreateHostAsync_ReadsAppSettings_AndLogsIntoTheFileLogger()
+    public void CreateHostAsync_ReadsAppSettings_AndLogsThroughTheFileLogger()
     {
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateTempSubdirectory().FullName);
+        var services = ProgramHost.Services;
+        string logDirectory = services.GetRequiredService<IConfiguration>()["Logging:File:LogDirectory"]!;
 
-        await GenericHost.CreateHostAsync(
-            [],
-            (_, _) => { },
-            (_, _) => { },
-            () =>
-            {
-                File.WriteAllText("hostsettings.json", "{}");
-                File.WriteAllText("appsettings.json", """{ "Logging": { "File": { "LogDirectory": "Logs/Test/", "FileNamePrefix": "Test_" } } }""");
-                return Task.CompletedTask;
-            },
-            () => "TEST_",
-            typeof(GenericHostTests).Assembly);
+        services.GetRequiredService<ILoggerFactory>().CreateLogger("Sample").LogWarning("Payload {Name} connected", "GPR");
 
-        IHost host = GenericHost.GetHostInstance();
-        host.Services.GetRequiredService<ILoggerFactory>().CreateLogger("Sample").LogWarning("Payload {Name} connected", "GPR");
-        await host.StopAsync();
-
-        string logFile = Assert.Single(Directory.GetFiles("Logs/Test", "Test_*.log"));
+        string logFile = Assert.Single(Directory.GetFiles(Path.Combine(ProgramHost.Folder, logDirectory), "Log_*.log"));
         Assert.Contains("[Warning] Sample: Payload GPR connected", File.ReadAllText(logFile));
+        Assert.Contains("Payload GPR connected", File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(ProgramHost.Folder, "FilesRepository/Logs/Warnings")))));
     }
 }

@@ -1,0 +1,102 @@
+using System.Reflection;
+
+using Avalonia;
+using Avalonia.Headless;
+
+using CustomPayloadMonitor.Internal;
+using CustomPayloadMonitor.Internal.Services;
+using CustomPayloadMonitor.Internal.Services.Interfaces;
+using CustomPayloadMonitor.ViewModels.Pages;
+using CustomPayloadMonitor.Views.Pages;
+
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
+
+using Stat.Hosting.Avalonia;
+
+[assembly: Avalonia.Headless.AvaloniaTestApplication(typeof(CustomPayloadMonitor.Tests.ProgramHost))]
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CustomPayloadMonitor.Tests;
+
+/// <summary>
+/// The program's host, built once as Program builds it, in a fresh HOME whose settings put the SkyHub on this machine;
+/// and the headless Avalonia application of the program.
+/// </summary>
+public static class ProgramHost
+{
+    private static readonly Lazy<IHost> s_host = new(Create);
+
+    internal static IHost Host => s_host.Value;
+
+    internal static IServiceProvider Services => Host.Services;
+
+    /// <summary>The program's working folder.</summary>
+    internal static string Folder { get; private set; } = string.Empty;
+
+    public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+
+    /// <summary>Opens the Shell as App does once the desktop lifetime is there.</summary>
+    internal static Shell OpenShell()
+    {
+        var viewModel = Services.GetRequiredService<ShellViewModel>();
+        viewModel.InitialSetup();
+        var shell = Services.GetRequiredService<Shell>();
+        typeof(App).GetMethod("SetApplicationWindowSettings", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, [shell]);
+        shell.DataContext = viewModel;
+        GenericHost.InitializeUserInterfaceLogger();
+        _ = Services.GetRequiredService<IFactoryService>();
+        shell.Show();
+        return shell;
+    }
+
+    private static IHost Create()
+    {
+        string home = Directory.CreateTempSubdirectory("cpm-tests-").FullName;
+        Environment.SetEnvironmentVariable("HOME", home);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+        Folder = Path.Combine(home, ".config", "quamenex-cpm", "1.0.0");
+        _ = Directory.CreateDirectory(Folder);
+        SeedSettings(Folder);
+
+        Type program = typeof(App).Assembly.GetType("CustomPayloadMonitor.Internal.Program")!;
+        T Method<T>(string name) where T : Delegate => program.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static)!.CreateDelegate<T>();
+        // Off the UI thread: the host's start continues on the thread it began on.
+        Task.Run(() => GenericHost.CreateHostAsync(
+            [],
+            Method<Action<HostBuilderContext, ILoggingBuilder>>("ConfigureLogging"),
+            Method<Action<HostBuilderContext, IServiceCollection>>("ConfigureServices"),
+            Method<Func<Task>>("ConfigureSettingsFilesAsync"),
+            Method<Func<string>>("GetEnvironmentVariablesPrefix"),
+            program.Assembly)).GetAwaiter().GetResult();
+        return GenericHost.GetHostInstance();
+    }
+
+    /// <summary>The SkyHub and the QuameNex server on this machine, as run.sh seeds them.</summary>
+    private static void SeedSettings(string folder)
+    {
+        var hash = new HashPasswordService();
+        string Encrypted(string password) => Convert.ToBase64String(hash.Encrypt(password));
+        File.WriteAllText(Path.Combine(folder, "SettingsDefinition.json"), $$"""
+            { "Settings": [
+              { "$type": "SkyHubSettings", "EncryptedPassword": "{{Encrypted("skyhub")}}", "User": "skyhub", "IpAddress": "127.0.0.1",
+                "Port": {{TestPorts.SkyHubSsh}}, "TelemetryPort": {{TestPorts.SkyHubTelemetry}}, "CommandsPort": {{TestPorts.SkyHubCommands}}, "Identifier": { "Id": "Sky Hub", "DisplayName": "Sky Hub" } },
+              { "$type": "QuamenexSettings", "EncryptedPassword": "{{Encrypted("admin")}}", "User": "admin", "Host": "127.0.0.1", "Port": {{TestPorts.Quamenex}},
+                "Identifier": { "Id": "QuameNex", "DisplayName": "QuameNex" } },
+              { "$type": "ManageLogsSettings", "TargetPath": "{{folder}}", "Identifier": { "Id": "ManageLogsSettings", "DisplayName": "ManageLogsSettings" } },
+              { "$type": "ApplicationWindow", "Identifier": { "Id": "ApplicationWindow", "DisplayName": "ApplicationWindow" } },
+              { "$type": "WidgetsList", "Identifier": { "Id": "WidgetsList", "DisplayName": "WidgetsList" } }
+            ] }
+            """);
+    }
+}
+
+/// <summary>The loopback ports the tests give the stand-ins.</summary>
+internal static class TestPorts
+{
+    internal const int SkyHubSsh = 2222;
+    internal const int SkyHubTelemetry = 17001;
+    internal const int SkyHubCommands = 17002;
+    internal const int Quamenex = 13334;
+}
