@@ -100,3 +100,24 @@ internal static class TestPorts
     internal const int SkyHubCommands = 17002;
     internal const int Quamenex = 13334;
 }
+
+/// <summary>Waits for a condition while the UI thread's queued work runs.</summary>
+internal static class Ui
+{
+    internal static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+    {
+        var deadline = DateTime.UtcNow.AddMilliseconds(milliseconds);
+        while (DateTime.UtcNow < deadline)
+        {
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            if (condition())
+            {
+                return true;
+            }
+
+            Thread.Sleep(50);
+        }
+
+        return false;
+    }
+}
