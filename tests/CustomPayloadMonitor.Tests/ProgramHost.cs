@@ -60,6 +60,7 @@ public static class ProgramHost
         _ = Directory.CreateDirectory(Folder);
         SeedSettings(Folder);
 
+        GenericHost.SetUnhandledExceptionTrapper();
         Type program = typeof(App).Assembly.GetType("CustomPayloadMonitor.Internal.Program")!;
         T Method<T>(string name) where T : Delegate => program.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static)!.CreateDelegate<T>();
         // Off the UI thread: the host's start continues on the thread it began on.

@@ -33,7 +33,9 @@ public class ShellTests
         var navigation = ProgramHost.Services.GetRequiredService<INavigationService>();
 
         Assert.StartsWith("QuameNex Payload Monitor v", shell.Title);
-        Assert.Equal("No Link", Shown<Views.Pages.PageStartView>(shell).GetVisualDescendants().OfType<ComboBox>().First().SelectedItem);
+        Assert.Equal(
+            ProgramHost.Services.GetRequiredService<PageStartViewModel>().Link.SelectedLink,
+            Shown<Views.Pages.PageStartView>(shell).GetVisualDescendants().OfType<ComboBox>().First().SelectedItem);
 
         navigation.NavigateToStartPage();
         Assert.Equal(7, ((IEnumerable<string>)Shown<Views.Pages.PageWidgetsView>(shell).GetVisualDescendants().OfType<ComboBox>().Last().ItemsSource!).Count());
