@@ -26,11 +26,13 @@ cat > "$settings/SettingsDefinition.json" <<JSON
 }
 JSON
 
-dotnet build stubs/quamenex-server -v q -nologo >/dev/null
-dotnet build 007_CustomPayloadMonitor -v q -nologo >/dev/null
+for project in stubs/quamenex-server stubs/skyhub 007_CustomPayloadMonitor; do dotnet build "$project" -v q -nologo >/dev/null; done
 dotnet stubs/quamenex-server/bin/Debug/net8.0/quamenex-server.dll --port 3334 --user admin --password admin &
 server=$!
-trap 'kill $server 2>/dev/null' EXIT
+dotnet stubs/skyhub/bin/Debug/net8.0/skyhub.dll --telemetry 7001 --commands 7002 --firmware "${SKYHUB_FIRMWARE:-3.2.0}" \
+    --metadata 007_CustomPayloadMonitor/Settings/PayloadMetadata.json &
+skyhub=$!
+trap 'kill $server $skyhub 2>/dev/null' EXIT
 
 cd 007_CustomPayloadMonitor/bin/Debug/net8.0
 if [ -n "${DISPLAY:-}" ]; then dotnet quamenex-cpm.dll; else xvfb-run -a -s "-screen 0 1280x900x24" dotnet quamenex-cpm.dll; fi
