@@ -43,11 +43,15 @@ public static class ProgramHost
         var viewModel = Services.GetRequiredService<ShellViewModel>();
         viewModel.InitialSetup();
         var shell = Services.GetRequiredService<Shell>();
-        typeof(App).GetMethod("SetApplicationWindowSettings", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, [shell]);
-        shell.DataContext = viewModel;
-        GenericHost.InitializeUserInterfaceLogger();
-        _ = Services.GetRequiredService<IFactoryService>();
-        shell.Show();
+        if (!shell.IsVisible)
+        {
+            typeof(App).GetMethod("SetApplicationWindowSettings", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, [shell]);
+            shell.DataContext = viewModel;
+            GenericHost.InitializeUserInterfaceLogger();
+            _ = Services.GetRequiredService<IFactoryService>();
+            shell.Show();
+        }
+
         return shell;
     }
 

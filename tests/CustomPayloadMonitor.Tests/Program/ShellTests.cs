@@ -33,9 +33,9 @@ public class ShellTests
         var navigation = ProgramHost.Services.GetRequiredService<INavigationService>();
 
         Assert.StartsWith("QuameNex Payload Monitor v", shell.Title);
-        Assert.Equal(
-            ProgramHost.Services.GetRequiredService<PageStartViewModel>().Link.SelectedLink,
-            Shown<Views.Pages.PageStartView>(shell).GetVisualDescendants().OfType<ComboBox>().First().SelectedItem);
+        Assert.Same(
+            ProgramHost.Services.GetRequiredService<PageStartViewModel>().Link.Links,
+            Shown<Views.Pages.PageStartView>(shell).GetVisualDescendants().OfType<ComboBox>().First().ItemsSource);
 
         navigation.NavigateToStartPage();
         Assert.Equal(7, ((IEnumerable<string>)Shown<Views.Pages.PageWidgetsView>(shell).GetVisualDescendants().OfType<ComboBox>().Last().ItemsSource!).Count());
@@ -48,7 +48,7 @@ public class ShellTests
 
         navigation.NavigateToPayloadsPage();
         Assert.NotNull(Shown<Views.Pages.PagePayloadsView>(shell).GetVisualDescendants().OfType<Views.Settings.SettingsView>().FirstOrDefault());
-        shell.Close();
+        navigation.NavigateBack();
     }
 
     [AvaloniaFact]
