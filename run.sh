@@ -5,7 +5,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-export HOME="${CPM_HOME:-$(mktemp -d)}" XDG_CONFIG_HOME="${CPM_HOME:-$HOME}/.config"
+for project in stubs/quamenex-server stubs/skyhub 007_CustomPayloadMonitor; do dotnet build "$project" -v q -nologo >/dev/null; done
+export HOME="${CPM_HOME:-$(mktemp -d)}"
+export XDG_CONFIG_HOME="$HOME/.config"
 settings="$XDG_CONFIG_HOME/quamenex-cpm/1.0.0"
 mkdir -p "$settings"
 
@@ -26,13 +28,13 @@ cat > "$settings/SettingsDefinition.json" <<JSON
 }
 JSON
 
-for project in stubs/quamenex-server stubs/skyhub 007_CustomPayloadMonitor; do dotnet build "$project" -v q -nologo >/dev/null; done
 dotnet stubs/quamenex-server/bin/Debug/net8.0/quamenex-server.dll --port 3334 --user admin --password admin &
 server=$!
 dotnet stubs/skyhub/bin/Debug/net8.0/skyhub.dll --telemetry 7001 --commands 7002 --firmware "${SKYHUB_FIRMWARE:-3.2.0}" \
     --metadata 007_CustomPayloadMonitor/Settings/PayloadMetadata.json &
 skyhub=$!
-trap 'kill $server $skyhub 2>/dev/null' EXIT
+stubs/skyhub/ssh.sh start 2222
+trap 'kill $server $skyhub 2>/dev/null; stubs/skyhub/ssh.sh stop' EXIT
 
 cd 007_CustomPayloadMonitor/bin/Debug/net8.0
 if [ -n "${DISPLAY:-}" ]; then dotnet quamenex-cpm.dll; else xvfb-run -a -s "-screen 0 1280x900x24" dotnet quamenex-cpm.dll; fi
