@@ -23,6 +23,7 @@ public class ShellTests
     private static T Shown<T>(Window shell) where T : Control
     {
         Dispatcher.UIThread.RunJobs();
+        shell.UpdateLayout();
         return shell.GetVisualDescendants().OfType<T>().First();
     }
 
