@@ -48,7 +48,7 @@ public class LoggingTests
         ProgramHost.Services.GetRequiredService<LinkViewModel>().CurrentVehicleId = null;
     }
 
-    [Fact]
+    [AvaloniaFact]
     public void AnUnobservedTaskException_IsAppendedToTheErrorsFile()
     {
         _ = ProgramHost.Host;

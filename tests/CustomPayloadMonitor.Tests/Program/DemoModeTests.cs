@@ -1,0 +1,94 @@
+using System.Text.Json;
+
+using Avalonia.Headless.XUnit;
+
+using CustomPayloadMonitor.Commands;
+using CustomPayloadMonitor.Internal.Models;
+using CustomPayloadMonitor.Internal.Services.Interfaces;
+using CustomPayloadMonitor.ViewModels.Pages;
+using CustomPayloadMonitor.ViewModels.Settings;
+using CustomPayloadMonitor.ViewModels.Widgets;
+
+using Microsoft.Extensions.DependencyInjection;
+
+using Xunit;
+
+namespace CustomPayloadMonitor.Tests.Program;
+
+/// <summary>Demo mode: the program's own simulated SkyHub (DemoSkyHubService) and the widgets' simulations.</summary>
+public sealed class DemoModeTests : IDisposable
+{
+    private readonly PageStartViewModel _start = ProgramHost.Services.GetRequiredService<PageStartViewModel>();
+    private readonly IFactoryService _factory = ProgramHost.Services.GetRequiredService<IFactoryService>();
+
+    public DemoModeTests()
+    {
+        _ = ProgramHost.OpenShell();
+        _start.DemoMode = true;
+        Assert.True(Ui.WaitFor(() => _start.Link.SelectedLink == "Demo" && _start.Link.CurrentVehicleId == -100));
+    }
+
+    public void Dispose()
+    {
+        foreach (var widget in _factory.WidgetInstances.ToList())
+        {
+            _factory.RemoveWidget(widget);
+        }
+
+        _start.DemoMode = false;
+
+        // the demo subscription ends at its next message, within a second: let it go before the next test
+        Ui.WaitFor(() => false, 2000);
+    }
+
+    [AvaloniaFact]
+    public void EveryWidgetType_ShowsSimulatedValues_AndTheWidgetListIsKept()
+    {
+        string[] types = [.. _factory.WidgetIdsAvailableForCreation];
+        Assert.Equal(7, types.Length);
+
+        foreach (string type in types)
+        {
+            _factory.CreateWidget(type);
+        }
+
+        Assert.True(Ui.WaitFor(() => _factory.WidgetInstances.All(w => w.WidgetState == ConnectionStatus.DataReceived)));
+        var altimeter = _factory.WidgetInstances.OfType<ScalarWidgetViewModel>().Single();
+        decimal first = altimeter.Value.Value;
+        Assert.True(Ui.WaitFor(() => altimeter.Value.Value != first));
+
+        using var settings = JsonDocument.Parse(File.ReadAllText(Path.Combine(ProgramHost.Folder, "SettingsDefinition.json")));
+        var saved = settings.RootElement.GetProperty("Settings").EnumerateArray().Single(s => s.GetProperty("$type").GetString() == "WidgetsList");
+        Assert.Equal(types.Order(), saved.GetProperty("Widgets").EnumerateArray().Select(w => w.GetProperty("Id").GetString()).Order());
+    }
+
+    [AvaloniaFact]
+    public async Task APayloadSettingSaved_IsReturnedByTheNextRefresh()
+    {
+        var payloads = ProgramHost.Services.GetRequiredService<PagePayloadsViewModel>().PayloadsSettingsViewModel;
+        var freeSpace = (SettingDoubleViewModel)payloads.Settings.Single(s => s.Id == "APP:MIN_FREE_SPACE_MIB");
+        await payloads.RefreshSettingsCommand.ExecuteAsync(true);
+        Assert.True(Ui.WaitFor(() => freeSpace.DataReceived));
+
+        freeSpace.Data = 1024;
+        Task saving = payloads.SaveSettingsCommand.ExecuteAsync(null);
+        var shell = ProgramHost.Services.GetRequiredService<Views.Pages.Shell>();
+        Assert.True(Ui.WaitFor(() => shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Any()));
+        var reload = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Single();
+        ((ViewModels.Dialogs.DialogViewModel)reload.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = reload, Accepted = false });
+        Assert.True(Ui.WaitFor(() => saving.IsCompleted));
+        freeSpace.Data = 1;
+        await payloads.RefreshSettingsCommand.ExecuteAsync(true);
+
+        Assert.True(Ui.WaitFor(() => freeSpace.LastReceivedData == 1024));
+    }
+
+    [AvaloniaFact]
+    public void AWidgetCommand_IsAcknowledgedByTheDemoSkyHub()
+    {
+        bool sent = ProgramHost.Services.GetRequiredService<ICommandSenderService>()
+            .SendCommand("GH", -100, new SimpleCommand(Commands.Commands.ActivateGrasshopper));
+
+        Assert.True(sent);
+    }
+}
