@@ -115,9 +115,20 @@ internal static class Ui
         while (DateTime.UtcNow < deadline)
         {
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
-            if (condition())
+            try
             {
-                return true;
+                if (condition())
+                {
+                    return true;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                // the program changed a collection that the condition reads: look again
+            }
+            catch (NullReferenceException)
+            {
+                // the same, caught half-way
             }
 
             Thread.Sleep(50);
