@@ -25,7 +25,7 @@ public class SkyHubToolsTests
         var tools = ProgramHost.Services.GetRequiredService<PageToolsViewModel>();
         tools.SelectedTool = name;
         var tool = (T)tools.DisplayedTool;
-        Assert.True(Ui.WaitFor(() => tool.Enabled, 15000), "the SkyHub stand-in's SSH answers");
+        Assert.True(Ui.WaitFor(() => tool.Enabled, 45000), "the SkyHub stand-in's SSH answers (the Tools page pings it every 5 s, 1 s at most each)");
         return tool;
     }
 

@@ -118,10 +118,15 @@ public sealed class ConnectTests : IDisposable
         var refused = _connection.Executor.Submit<LogoutResponse>(new LogoutRequest()).Wait();
         Assert.Contains("Unsupported request", refused.Exception!.Message);
 
-        var unanswered = _connection.Executor.Submit<AuthorizeHciResponse>(new AuthorizeHciRequest());
-        unanswered.Timeout = 1;
-        _connection.CloseConnection();
+        var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        silent.Start();
+        using var client = new TcpClient();
+        client.Connect("127.0.0.1", ((System.Net.IPEndPoint)silent.LocalEndpoint).Port, 1000);
+        var receiver = new MessageReceiver(client);
+        var unanswered = new MessageExecutor(new MessageSender(client), receiver).Submit<AuthorizeHciResponse>(new AuthorizeHciRequest());
+        unanswered.Timeout = 100;
         Assert.IsType<TimeoutException>(unanswered.Wait().Exception);
+        silent.Stop();
     }
 
     [Fact]

@@ -1,13 +1,13 @@
 using CustomPayloadMonitor;
 using CustomPayloadMonitor.License;
 using CustomPayloadMonitor.ViewModels;
-using CustomPayloadMonitor.ViewModels.Settings.Windows;
 using CustomPayloadMonitor.Views;
+using System.Reactive;
 using ReactiveUI;
 
 namespace CustomPayloadMonitor.ViewModels
 {
-    public class LicenseActivationViewModel : ViewModelBase
+    public class LicenseActivationViewModel : Legacy.ReactiveViewModelBase
     {
         private const string ActivatedText = "The key successfully activated";
         private const string DeactivatedText = "The key successfully deactivated";
@@ -20,8 +20,8 @@ namespace CustomPayloadMonitor.ViewModels
         private string _licenseKeyInfo;
         private bool _isLicenseActivated = LicenseController.IsLicenseAсtivated;
 
-        private ReactiveCommand Activate { get; set; }
-        private ReactiveCommand Deactivate { get; set; }
+        private ReactiveCommand<Unit, Unit> Activate { get; set; }
+        private ReactiveCommand<Unit, Unit> Deactivate { get; set; }
 
         public bool IsLicenseAvtivated
         {

@@ -19,7 +19,7 @@ namespace CustomPayloadMonitor.Views
 
         public WarningDialogView()
         {
-            InitializeComponent();
+            AvaloniaXamlLoader.Load(this);
         }
 
         public static async Task<bool> ShowWarningDialog()

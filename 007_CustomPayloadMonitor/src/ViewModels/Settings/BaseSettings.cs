@@ -4,7 +4,7 @@ using ReactiveUI;
 namespace CustomPayloadMonitor.ViewModels.Settings
 {
     [DataContract]
-    public abstract class BaseSettings : ViewModelBase
+    public abstract class BaseSettings : Legacy.ReactiveViewModelBase
     {
         public event System.Action OnPropertyChanged;
 

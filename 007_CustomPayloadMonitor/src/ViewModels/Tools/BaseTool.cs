@@ -2,7 +2,7 @@ using ReactiveUI;
 
 namespace CustomPayloadMonitor.ViewModels.Tools
 {
-    public abstract class BaseTool : ViewModelBase
+    public abstract class BaseTool : Legacy.ReactiveViewModelBase
     {
         public string Name { get; set; }
 

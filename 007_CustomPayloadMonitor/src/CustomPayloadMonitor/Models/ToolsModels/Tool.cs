@@ -3,7 +3,7 @@ using ReactiveUI;
 
 namespace CustomPayloadMonitor.Models.ToolsModels
 {
-    public class Tool : ViewModelBase
+    public class Tool : Legacy.ReactiveViewModelBase
     {
         protected bool isDialogOpen;
 

@@ -6,13 +6,9 @@ using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
 using Avalonia.Threading;
-using CustomPayloadMonitor.Plugin;
 using CustomPayloadMonitor.ViewModels;
 using CustomPayloadMonitor.ViewModels.Tools;
 using CustomPayloadMonitor.Views.Tools;
-using log4net;
-using Quamenex.Messaging.Ucs;
-using static CustomPayloadMonitor.ViewModels.SettingsViewModel;
 
 namespace CustomPayloadMonitor.Views.Tools
 {

@@ -214,7 +214,7 @@ namespace CustomPayloadMonitor.Models.ToolsModels.MagToTiff
                 }
                 catch (Exception ex)
                 {
-                    LogViewModel.GetLogger().WriteLog(UIHelper.General, "GeoTIFF error: " + ex.Message, LogMessageModel.MessageType.ERROR);
+                    System.Diagnostics.Debug.WriteLine("GeoTIFF error: " + ex.Message);
                 }
                 finally
                 {
@@ -223,7 +223,7 @@ namespace CustomPayloadMonitor.Models.ToolsModels.MagToTiff
             }
             else
             {
-                LogViewModel.GetLogger().WriteLog(UIHelper.General, "Task is in progress", LogMessageModel.MessageType.INFO);
+                System.Diagnostics.Debug.WriteLine("Task is in progress");
             }
         }
 
