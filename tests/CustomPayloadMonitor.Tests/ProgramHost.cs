@@ -16,6 +16,7 @@ using Microsoft.Extensions.Logging;
 using Stat.Hosting.Avalonia;
 
 [assembly: Avalonia.Headless.AvaloniaTestApplication(typeof(CustomPayloadMonitor.Tests.ProgramHost))]
+[assembly: Avalonia.Headless.AvaloniaTestIsolation(Avalonia.Headless.AvaloniaTestIsolationLevel.PerAssembly)]
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace CustomPayloadMonitor.Tests;
