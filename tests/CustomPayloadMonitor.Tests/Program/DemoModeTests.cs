@@ -57,9 +57,16 @@ public sealed class DemoModeTests : IDisposable
         decimal first = altimeter.Value.Value;
         Assert.True(Ui.WaitFor(() => altimeter.Value.Value != first));
 
+        var moved = _factory.WidgetInstances[0];
+        _factory.MoveWidgetDown(moved);
+        moved.HideCommand.Execute(null);
+        _factory.RemoveWidget(_factory.WidgetInstances[0]);
+
+        Assert.Same(moved, _factory.WidgetInstances[0]);
+        Assert.True(moved.WidgetFileSettings.Hided);
         using var settings = JsonDocument.Parse(File.ReadAllText(Path.Combine(ProgramHost.Folder, "SettingsDefinition.json")));
         var saved = settings.RootElement.GetProperty("Settings").EnumerateArray().Single(s => s.GetProperty("$type").GetString() == "WidgetsList");
-        Assert.Equal(types.Order(), saved.GetProperty("Widgets").EnumerateArray().Select(w => w.GetProperty("Id").GetString()).Order());
+        Assert.Equal(_factory.WidgetInstances.Select(w => w.WidgetFileSettings.Identifier.Id), saved.GetProperty("Widgets").EnumerateArray().Select(w => w.GetProperty("Id").GetString()));
     }
 
     [AvaloniaFact]
