@@ -24,12 +24,15 @@ public class LoggingTests
             : string.Empty;
 
     [AvaloniaFact]
-    public void AServiceMessage_ReachesTheLogPanel_AndItsFilterHidesIt()
+    public async Task AServiceMessage_ReachesTheLogPanel_ItsFilterHidesIt_AndItIsCopiedToTheClipboard()
     {
+        var shell = ProgramHost.OpenShell();
         var log = ProgramHost.Services.GetRequiredService<LogViewModel>();
         ProgramHost.Services.GetRequiredService<ILogger<LoggingTests>>().ManageLogsViewModelEraseAllLogsAsyncStopCancel();
 
         Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().Any(m => m.LoggerName == "SH" && m.LogLevel == LogLevel.Information)));
+        await log.CopyToClipboardCommand.ExecuteAsync(null);
+        Assert.Contains(Properties.Resources.LogManageLogsViewModelEraseAllLogsAsyncStopCancel, await shell.Clipboard!.GetTextAsync());
         log.SelectedFilter = log.Filters.Single(f => f.ShortName == "GH");
         Assert.DoesNotContain(log.Messages.Cast<LogMessage>(), m => m.LoggerName == "SH");
         log.SelectedFilter = log.Filters[0];
