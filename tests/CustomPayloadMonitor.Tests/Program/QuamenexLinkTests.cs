@@ -6,6 +6,7 @@ using CustomPayloadMonitor.Internal.Models.Settings;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
 using CustomPayloadMonitor.ViewModels;
 using CustomPayloadMonitor.ViewModels.Pages;
+using CustomPayloadMonitor.ViewModels.Settings;
 
 using Microsoft.Extensions.DependencyInjection;
 
@@ -48,9 +49,41 @@ public sealed class QuamenexLinkTests : IDisposable
         Assert.True(Ui.WaitFor(() => hexa.Payloads.Values.Any(p => p.Name == "Altimeter" && p.DataHolder?.ScalarSensors.ContainsKey(7) == true)));
         Assert.True(hexa.IsArmed && hexa.IsSimulator);
 
-        bool sent = ProgramHost.Services.GetRequiredService<ICommandSenderService>().SendCommand("ALT", hexa.Id, new SetSettingsCommand("ALTIMETER", "MAX_ALTITUDE_M", "120"));
+        bool sent = ProgramHost.Services.GetRequiredService<ICommandSenderService>().SendCommand("SH", hexa.Id, new SetSettingsCommand("APP", "SKYHUB_NAME", "Hexa one"));
+        var payloads = ProgramHost.Services.GetRequiredService<PagePayloadsViewModel>().PayloadsSettingsViewModel;
+        var name = (SettingStringViewModel)payloads.Settings.Single(setting => setting.Id == "APP:SKYHUB_NAME");
+        _ = payloads.RefreshSettingsCommand.ExecuteAsync(true);
 
         Assert.True(sent);
+        Assert.True(Ui.WaitFor(() => name.LastReceivedData == "Hexa one"));
+
+        _start.Link.SelectedLink = "Quad";
+        Assert.True(Ui.WaitFor(() => _start.CurrentVehicle?.Name == "Quad" && _start.CurrentVehicle.Payloads.Values.Any(p => p.DataHolder?.ScalarSensors.ContainsKey(7) == true)));
+    }
+
+    [AvaloniaFact]
+    public void TheQuamenexPanel_RefusesABadHost_KeepsThePasswordEncrypted_AndResetsToTheDefaults()
+    {
+        _ = ProgramHost.Services.GetRequiredService<IFactoryService>();
+        var panel = ProgramHost.Services.GetRequiredService<QuamenexSettingsViewModel>();
+        var settings = ProgramHost.Services.GetRequiredService<ISettingsService>().GetSettings<QuamenexSettings>("QuameNex");
+
+        panel.Host = "quamenex host";
+        Assert.False(panel.ApplySettingsCommand.CanExecute(null));
+        panel.Host = "127.0.0.2";
+        panel.Password = "pilot-secret";
+        panel.ApplySettingsCommand.Execute(null);
+        string json = File.ReadAllText(Path.Combine(ProgramHost.Folder, "SettingsDefinition.json"));
+        panel.ResetSettingsCommand.Execute(null);
+        var reset = (settings.Host, settings.Port, settings.User, settings.Password);
+        panel.Host = "127.0.0.1";
+        panel.Port = TestPorts.Quamenex;
+        panel.Password = "admin";
+        panel.ApplySettingsCommand.Execute(null);
+
+        Assert.Contains("127.0.0.2", json);
+        Assert.DoesNotContain("pilot-secret", json);
+        Assert.Equal(("localhost", (ushort)3334, "admin", "admin"), reset);
     }
 
     [AvaloniaFact]
