@@ -4,6 +4,7 @@
 # (under Xvfb when there is no display). Stops the stand-ins when the program closes.
 set -euo pipefail
 cd "$(dirname "$0")"
+root="$PWD"
 
 for project in stubs/quamenex-server stubs/skyhub 007_CustomPayloadMonitor; do dotnet build "$project" -v q -nologo >/dev/null; done
 export HOME="${CPM_HOME:-$(mktemp -d)}"
@@ -34,7 +35,7 @@ dotnet stubs/skyhub/bin/Debug/net8.0/skyhub.dll --telemetry 7001 --commands 7002
     --metadata 007_CustomPayloadMonitor/Settings/PayloadMetadata.json &
 skyhub=$!
 stubs/skyhub/ssh.sh start 2222
-trap 'kill $server $skyhub 2>/dev/null; stubs/skyhub/ssh.sh stop' EXIT
+trap 'kill $server $skyhub 2>/dev/null; "$root/stubs/skyhub/ssh.sh" stop' EXIT
 
 cd 007_CustomPayloadMonitor/bin/Debug/net8.0
 if [ -n "${DISPLAY:-}" ]; then dotnet quamenex-cpm.dll; else xvfb-run -a -s "-screen 0 1280x900x24" dotnet quamenex-cpm.dll; fi
