@@ -34,24 +34,7 @@ public class SkyHubLinkTests
         skyHub.Start();
         var start = ProgramHost.Services.GetRequiredService<PageStartViewModel>();
         var connection = ProgramHost.Services.GetRequiredService<ITcpConnectionService>();
-
-        // A subscription left by an earlier connect may end meanwhile and drop the link: connect again then, as Reconnect does.
-        Assert.True(Ui.WaitFor(
-            () =>
-            {
-                if (!connection.SubscriptionStarted)
-                {
-                    _ = connection.ConnectAsync();
-                }
-
-                if (start.Link.Links.Contains("Auxiliary"))
-                {
-                    start.Link.SelectedLink = "Auxiliary";
-                }
-
-                return start.CurrentVehicle?.Name == "Auxiliary" && start.CurrentVehicle.Payloads.Values.Any(p => p.DataHolder?.ScalarSensors.ContainsKey(7) == true) == true;
-            },
-            30000));
+        Assert.True(Ui.WaitFor(() => ShowsAuxiliary(start, connection) && start.CurrentVehicle!.Payloads.Values.Any(p => p.DataHolder?.ScalarSensors.ContainsKey(7) == true), 30000));
 
         var sender = ProgramHost.Services.GetRequiredService<ICommandSenderService>();
         Assert.True(sender.SendCommand("SH", start.CurrentVehicle!.Id, new SetSettingsCommand("APP", "MIN_FREE_SPACE_MIB", "256")));
@@ -102,5 +85,43 @@ public class SkyHubLinkTests
         var skyHub = JsonDocument.Parse(json).RootElement.GetProperty("Settings").EnumerateArray().Single(s => s.GetProperty("$type").GetString() == "SkyHubSettings");
         Assert.DoesNotContain("new-secret", json);
         Assert.Equal("new-secret", new HashPasswordService().Decrypt(skyHub.GetProperty("EncryptedPassword").GetBytesFromBase64()));
+    }
+
+    [AvaloniaFact]
+    public void PowerAfterItsConfirmation_AndRecord_SwitchTheStandInsPayload()
+    {
+        using var skyHub = new SkyHub(TestPorts.SkyHubTelemetry, TestPorts.SkyHubCommands, new Version(3, 2, 0), Metadata);
+        skyHub.Start();
+        Window shell = ProgramHost.OpenShell();
+        var start = ProgramHost.Services.GetRequiredService<PageStartViewModel>();
+        var connection = ProgramHost.Services.GetRequiredService<ITcpConnectionService>();
+        var control = start.PayloadControl;
+        Assert.True(Ui.WaitFor(() => ShowsAuxiliary(start, connection) && control.IsPowerButtonEnabled && control.IsPowerButtonActive && !control.IsDaqEnabled, 30000));
+
+        control.SwitchPowerStateCommand.Execute(null);
+        Assert.True(Ui.WaitFor(() => shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Any()));
+        var confirmation = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Single();
+        ((DialogViewModel)confirmation.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = confirmation, Accepted = true });
+        Assert.True(Ui.WaitFor(() => !control.IsPowerButtonActive, 10000));
+
+        control.RecordDaqCommand.Execute(null);
+        Assert.True(Ui.WaitFor(() => control.IsDaqEnabled, 10000));
+        connection.SubscriptionStarted = false;
+    }
+
+    // A subscription left by an earlier connect may end meanwhile and drop the link: connect again then, as Reconnect does.
+    private static bool ShowsAuxiliary(PageStartViewModel start, ITcpConnectionService connection)
+    {
+        if (!connection.SubscriptionStarted)
+        {
+            _ = connection.ConnectAsync();
+        }
+
+        if (start.Link.Links.Contains("Auxiliary"))
+        {
+            start.Link.SelectedLink = "Auxiliary";
+        }
+
+        return start.CurrentVehicle?.Name == "Auxiliary";
     }
 }
