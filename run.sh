@@ -15,7 +15,8 @@ mkdir -p "$settings"
 # The program keeps passwords only AES-encrypted (HashPasswordService: key and IV all zero).
 encrypt() { printf '%s' "$1" | openssl enc -aes-128-cbc -K 00000000000000000000000000000000 -iv 00000000000000000000000000000000 | base64 -w0; }
 
-cat > "$settings/SettingsDefinition.json" <<JSON
+# Seeded once: a CPM_HOME used again keeps what the program saved there (widgets, window, settings).
+[ -f "$settings/SettingsDefinition.json" ] || cat > "$settings/SettingsDefinition.json" <<JSON
 {
   "Settings": [
     { "\$type": "SkyHubSettings", "EncryptedPassword": "$(encrypt skyhub)", "User": "skyhub", "IpAddress": "127.0.0.1",

@@ -70,7 +70,7 @@ public sealed class DemoModeTests : IDisposable
     }
 
     [AvaloniaFact]
-    public async Task APayloadSettingSaved_IsReturnedByTheNextRefresh()
+    public async Task APayloadSettingSaved_IsReturnedByTheNextRefresh_AndResetRestoresItsDefault()
     {
         var payloads = ProgramHost.Services.GetRequiredService<PagePayloadsViewModel>().PayloadsSettingsViewModel;
         var freeSpace = (SettingDoubleViewModel)payloads.Settings.Single(s => s.Id == "APP:MIN_FREE_SPACE_MIB");
@@ -79,15 +79,27 @@ public sealed class DemoModeTests : IDisposable
 
         freeSpace.Data = 1024;
         Task saving = payloads.SaveSettingsCommand.ExecuteAsync(null);
-        var shell = ProgramHost.Services.GetRequiredService<Views.Pages.Shell>();
-        Assert.True(Ui.WaitFor(() => shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Any()));
-        var reload = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Single();
-        ((ViewModels.Dialogs.DialogViewModel)reload.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = reload, Accepted = false });
+        Answer(accepted: false);
         Assert.True(Ui.WaitFor(() => saving.IsCompleted));
         freeSpace.Data = 1;
         await payloads.RefreshSettingsCommand.ExecuteAsync(true);
 
         Assert.True(Ui.WaitFor(() => freeSpace.LastReceivedData == 1024));
+
+        Task resetting = payloads.ResetSettingsCommand.ExecuteAsync(null);
+        Answer(accepted: true);
+        Answer(accepted: false);
+        Assert.True(Ui.WaitFor(() => resetting.IsCompleted && freeSpace.LastReceivedData == 512));
+    }
+
+    /// <summary>Answers the confirmation dialog that the program opens next.</summary>
+    private static void Answer(bool accepted)
+    {
+        var shell = ProgramHost.Services.GetRequiredService<Views.Pages.Shell>();
+        Assert.True(Ui.WaitFor(() => shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Any()));
+        var dialog = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().First();
+        ((ViewModels.Dialogs.DialogViewModel)dialog.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = dialog, Accepted = accepted });
+        Assert.True(Ui.WaitFor(() => !shell.OwnedWindows.Contains(dialog)));
     }
 
     [AvaloniaFact]
