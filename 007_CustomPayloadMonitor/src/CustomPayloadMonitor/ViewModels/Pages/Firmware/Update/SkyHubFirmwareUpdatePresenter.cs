@@ -588,7 +588,7 @@ namespace CustomPayloadMonitor.Internal.Services.FirmwareUpdater
                     Validate.NotNull(App.Current.DesktopLifetime, nameof(App.Current), nameof(App.Current.DesktopLifetime));
                     Validate.NotNull(App.Current.DesktopLifetime.MainWindow, nameof(App.Current.DesktopLifetime), nameof(App.Current.DesktopLifetime.MainWindow));
 
-                    var licensesFolder = await App.Current.DesktopLifetime.MainWindow.StorageProvider.TryGetFolderFromPathAsync("Licenses/").ConfigureAwait(false);
+                    var licensesFolder = await App.Current.DesktopLifetime.MainWindow.StorageProvider.TryGetFolderFromPathAsync("Licenses/").ConfigureAwait(true);
                     var licenseFilesResult = await App.Current.DesktopLifetime.MainWindow.StorageProvider.OpenFilePickerAsync(
                         new FilePickerOpenOptions
                         {
