@@ -78,7 +78,7 @@ public class PayloadRulesTests
         SettingsDetector.Update(group, name, value);
 
         var setting = (SettingDoubleViewModel)factory.GetSettingViewModel("APP:MIN_FREE_SPACE_MIB", (int?)null)!;
-        Assert.Equal((777m, true), (setting.LastReceivedData!.Value, setting.DataReceived));
+        Assert.True(Ui.WaitFor(() => setting.LastReceivedData == 777m && setting.DataReceived));
     }
 
     [AvaloniaFact]

@@ -1,3 +1,4 @@
+using Avalonia.Threading;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
 using CustomPayloadMonitor.ViewModels.Settings;
 using Microsoft.Extensions.DependencyInjection;
@@ -78,11 +79,15 @@ public class SettingsDetector
             GetRequiredService<IFactoryService>();
         var settingViewModels = factoryService.GetSettingViewModel(group, name);
 
-        foreach (var svm in settingViewModels)
+        // Replies come on the SkyHub's socket thread; the settings' views follow them on the UI thread.
+        Dispatcher.UIThread.Post(() =>
         {
-            svm.SetData(value);
-        }
+            foreach (var svm in settingViewModels)
+            {
+                svm.SetData(value);
+            }
 
-        factoryService.SyncWidgetInstances(group, name, value);
+            factoryService.SyncWidgetInstances(group, name, value);
+        });
     }
 }
