@@ -57,21 +57,7 @@ namespace QUAMENEX.Sdk.Protocol
             return Serializer.Deserialize<Envelope>(frame);
         }
 
-        private static bool ReadExactly(Stream stream, byte[] buffer)
-        {
-            int read = 0;
-            while (read < buffer.Length)
-            {
-                int count = stream.Read(buffer, read, buffer.Length - read);
-                if (count == 0)
-                {
-                    return false;
-                }
-
-                read += count;
-            }
-
-            return true;
-        }
+        private static bool ReadExactly(Stream stream, byte[] buffer) =>
+            stream.ReadAtLeast(buffer, buffer.Length, throwOnEndOfStream: false) == buffer.Length;
     }
 }
