@@ -4,6 +4,7 @@ using Avalonia;
 using Avalonia.Headless;
 
 using CustomPayloadMonitor.Internal;
+using CustomPayloadMonitor.Internal.Models;
 using CustomPayloadMonitor.Internal.Services;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
 using CustomPayloadMonitor.ViewModels.Pages;
@@ -14,6 +15,7 @@ using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
 using Stat.Hosting.Avalonia;
+using Xunit;
 
 [assembly: Avalonia.Headless.AvaloniaTestApplication(typeof(CustomPayloadMonitor.Tests.ProgramHost))]
 [assembly: Avalonia.Headless.AvaloniaTestIsolation(Avalonia.Headless.AvaloniaTestIsolationLevel.PerAssembly)]
@@ -136,5 +138,15 @@ internal static class Ui
         }
 
         return false;
+    }
+
+    /// <summary>Answers the confirmation dialog that the program opens next.</summary>
+    internal static void Answer(bool accepted)
+    {
+        var shell = ProgramHost.Services.GetRequiredService<Views.Pages.Shell>();
+        Assert.True(WaitFor(() => shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Any()));
+        var dialog = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().First();
+        ((ViewModels.Dialogs.DialogViewModel)dialog.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = dialog, Accepted = accepted });
+        Assert.True(WaitFor(() => !shell.OwnedWindows.Contains(dialog)));
     }
 }

@@ -79,7 +79,7 @@ public sealed class DemoModeTests : IDisposable
 
         freeSpace.Data = 1024;
         Task saving = payloads.SaveSettingsCommand.ExecuteAsync(null);
-        Answer(accepted: false);
+        Ui.Answer(accepted: false);
         Assert.True(Ui.WaitFor(() => saving.IsCompleted));
         freeSpace.Data = 1;
         await payloads.RefreshSettingsCommand.ExecuteAsync(true);
@@ -87,19 +87,9 @@ public sealed class DemoModeTests : IDisposable
         Assert.True(Ui.WaitFor(() => freeSpace.LastReceivedData == 1024));
 
         Task resetting = payloads.ResetSettingsCommand.ExecuteAsync(null);
-        Answer(accepted: true);
-        Answer(accepted: false);
+        Ui.Answer(accepted: true);
+        Ui.Answer(accepted: false);
         Assert.True(Ui.WaitFor(() => resetting.IsCompleted && freeSpace.LastReceivedData == 512));
-    }
-
-    /// <summary>Answers the confirmation dialog that the program opens next.</summary>
-    private static void Answer(bool accepted)
-    {
-        var shell = ProgramHost.Services.GetRequiredService<Views.Pages.Shell>();
-        Assert.True(Ui.WaitFor(() => shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Any()));
-        var dialog = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().First();
-        ((ViewModels.Dialogs.DialogViewModel)dialog.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = dialog, Accepted = accepted });
-        Assert.True(Ui.WaitFor(() => !shell.OwnedWindows.Contains(dialog)));
     }
 
     [AvaloniaFact]

@@ -92,16 +92,14 @@ public class SkyHubLinkTests
     {
         using var skyHub = new SkyHub(TestPorts.SkyHubTelemetry, TestPorts.SkyHubCommands, new Version(3, 2, 0), Metadata);
         skyHub.Start();
-        Window shell = ProgramHost.OpenShell();
+        _ = ProgramHost.OpenShell();
         var start = ProgramHost.Services.GetRequiredService<PageStartViewModel>();
         var connection = ProgramHost.Services.GetRequiredService<ITcpConnectionService>();
         var control = start.PayloadControl;
         Assert.True(Ui.WaitFor(() => ShowsAuxiliary(start, connection) && control.IsPowerButtonEnabled && control.IsPowerButtonActive && !control.IsDaqEnabled, 30000));
 
         control.SwitchPowerStateCommand.Execute(null);
-        Assert.True(Ui.WaitFor(() => shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Any()));
-        var confirmation = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().Single();
-        ((DialogViewModel)confirmation.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = confirmation, Accepted = true });
+        Ui.Answer(accepted: true);
         Assert.True(Ui.WaitFor(() => !control.IsPowerButtonActive, 10000));
 
         control.RecordDaqCommand.Execute(null);
