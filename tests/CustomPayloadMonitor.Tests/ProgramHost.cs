@@ -1,7 +1,11 @@
 using System.Reflection;
 
 using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.ApplicationLifetimes;
+using Avalonia.Controls.Platform;
 using Avalonia.Headless;
+using Avalonia.Platform.Storage;
 
 using CustomPayloadMonitor.Internal;
 using CustomPayloadMonitor.Internal.Models;
@@ -38,20 +42,24 @@ public static class ProgramHost
     /// <summary>The program's working folder.</summary>
     internal static string Folder { get; private set; } = string.Empty;
 
-    public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+    /// <summary>The program's App with a desktop lifetime, so App makes the Shell its main window as it does at start; the file pickers answer from <see cref="FilePicker"/>.</summary>
+    public static AppBuilder BuildAvaloniaApp()
+    {
+        var builder = AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions())
+            .With<IStorageProviderFactory>(new FilePicker())
+            .AfterSetup(_ => Host.ToString());
+        // The headless session sets the application up without a lifetime, and AppBuilder takes one only through its own start.
+        typeof(AppBuilder).GetField("_lifetime", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(builder, new ClassicDesktopStyleApplicationLifetime());
+        return builder;
+    }
 
-    /// <summary>Opens the Shell as App does once the desktop lifetime is there.</summary>
+    /// <summary>Shows the main window on its Start page.</summary>
     internal static Shell OpenShell()
     {
-        var viewModel = Services.GetRequiredService<ShellViewModel>();
-        viewModel.InitialSetup();
-        var shell = Services.GetRequiredService<Shell>();
+        Services.GetRequiredService<ShellViewModel>().InitialSetup();
+        var shell = (Shell)App.Current!.DesktopLifetime!.MainWindow!;
         if (!shell.IsVisible)
         {
-            typeof(App).GetMethod("SetApplicationWindowSettings", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, [shell]);
-            shell.DataContext = viewModel;
-            GenericHost.InitializeUserInterfaceLogger();
-            _ = Services.GetRequiredService<IFactoryService>();
             shell.Show();
         }
 
@@ -148,5 +156,38 @@ internal static class Ui
         var dialog = shell.OwnedWindows.OfType<Views.Dialogs.DialogView>().First();
         ((ViewModels.Dialogs.DialogViewModel)dialog.DataContext!).CloseCommand.Execute(new DialogCloseResult { DialogWindow = dialog, Accepted = accepted });
         Assert.True(WaitFor(() => !shell.OwnedWindows.Contains(dialog)));
+    }
+}
+
+/// <summary>
+/// The user in the program's file pickers: each picker takes the next of <see cref="Choices"/>, a path or none (cancelled).
+/// Avalonia lets no user code implement its storage interfaces, so a DispatchProxy answers for them; other calls find nothing.
+/// </summary>
+internal class FilePicker : DispatchProxy, IStorageProviderFactory
+{
+    internal static readonly Queue<string?> Choices = new();
+
+    private string _path = string.Empty;
+
+    public IStorageProvider CreateProvider(TopLevel topLevel) => Create<IStorageProvider, FilePicker>();
+
+    protected override object? Invoke(MethodInfo? targetMethod, object?[]? args) => targetMethod!.Name switch
+    {
+        "get_CanOpen" => true,
+        nameof(IStorageProvider.OpenFilePickerAsync) => Task.FromResult<IReadOnlyList<IStorageFile>>(
+            Choices.TryDequeue(out string? path) && path != null ? [Chosen(path)] : []),
+        "get_Path" => new Uri(_path),
+        "get_Name" => Path.GetFileName(_path),
+        _ when targetMethod.ReturnType == typeof(bool) => false,
+        _ when targetMethod.ReturnType.IsGenericType => typeof(Task).GetMethod(nameof(Task.FromResult))!
+            .MakeGenericMethod(targetMethod.ReturnType.GetGenericArguments()[0]).Invoke(null, [null]),
+        _ => null,
+    };
+
+    private static IStorageFile Chosen(string path)
+    {
+        var file = Create<IStorageFile, FilePicker>();
+        ((FilePicker)(object)file)._path = path;
+        return file;
     }
 }

@@ -8,6 +8,7 @@ using CommunityToolkit.Mvvm.Messaging;
 using CustomPayloadMonitor.Commands;
 using CustomPayloadMonitor.Internal.Models;
 using CustomPayloadMonitor.Internal.Models.Messages;
+using CustomPayloadMonitor.Internal.Models.Settings;
 using CustomPayloadMonitor.Internal.Services;
 using CustomPayloadMonitor.Internal.Services.FirmwareUpdater;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
@@ -67,7 +68,7 @@ public class SkyHubLinkTests
     }
 
     [AvaloniaFact]
-    public void TheSkyHubPanel_RefusesABadAddress_AndKeepsThePasswordOnlyEncrypted()
+    public void TheSkyHubPanel_RefusesABadAddress_KeepsThePasswordOnlyEncrypted_AndResetsToTheDefaults()
     {
         _ = ProgramHost.Services.GetRequiredService<IFactoryService>();
         var panel = ProgramHost.Services.GetRequiredService<SkyHubSettingsViewModel>();
@@ -85,6 +86,21 @@ public class SkyHubLinkTests
         var skyHub = JsonDocument.Parse(json).RootElement.GetProperty("Settings").EnumerateArray().Single(s => s.GetProperty("$type").GetString() == "SkyHubSettings");
         Assert.DoesNotContain("new-secret", json);
         Assert.Equal("new-secret", new HashPasswordService().Decrypt(skyHub.GetProperty("EncryptedPassword").GetBytesFromBase64()));
+
+        // Reset on settings that nothing connects with: the defaults name the factory address, which no test may contact.
+        var detached = new SkyHubSettings { IpAddress = "127.0.0.1", User = "skyhub", Password = "skyhub", Port = TestPorts.SkyHubSsh };
+        panel.SetModel(detached);
+        try
+        {
+            panel.ResetCommand.Execute(null);
+            Assert.Equal(("10.1.0.1", "root", "", (ushort)22), (detached.IpAddress, detached.User, detached.Password, detached.Port));
+            Assert.Equal(("10.1.0.1", 22m), (panel.IpAddress, panel.Port));
+            Assert.False(panel.ResetCommand.CanExecute(null));
+        }
+        finally
+        {
+            panel.SetModel(ProgramHost.Services.GetRequiredService<ISettingsService>().GetSettings<SkyHubSettings>("Sky Hub")!);
+        }
     }
 
     [AvaloniaFact]

@@ -64,6 +64,43 @@ public class SkyHubToolsTests
         var license = Tool<LicenseToolViewModel>("License");
         var log = ProgramHost.Services.GetRequiredService<LogViewModel>();
         Assert.True(Ui.WaitFor(() => license.LicenseExists == false));
+        var (other, noCertificate) = RefusedLicences();
+
+        license.LicenseUploadFilePath = other;
+        await license.UpdateLicenseFileCommand.ExecuteAsync(null);
+        license.LicenseUploadFilePath = noCertificate;
+        await license.UpdateLicenseFileCommand.ExecuteAsync(null);
+
+        Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().Any(m => m.ToString().Contains(OtherSkyHub))));
+        Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().Count(m => m.ToString().Contains(Properties.Resources.LogLicenseToolViewModelUpdateLicenseFileAsyncStopError)) == 2));
+        Assert.False(File.Exists("/srv/skyhub-standin/etc/skyhub/skyhub.lic"));
+    }
+
+    [AvaloniaFact]
+    public void FirmwareUpdate_StopsAtTheLicenceStep_WithoutALicence_WithAnotherSkyHubs_AndWithNoCertificate()
+    {
+        var skyHub = Tool<SkyHubViewModel>("Manage SkyHub");
+        var log = ProgramHost.Services.GetRequiredService<LogViewModel>();
+        Assert.True(Ui.WaitFor(() => skyHub.IsUpdateEnabled));
+        var (other, noCertificate) = RefusedLicences();
+        string[] refusals = ["Installation failed: License file must be provided.", OtherSkyHub, Assert.ThrowsAny<CryptographicException>(() => new X509Certificate2(noCertificate)).Message];
+
+        foreach (var (choice, refusal) in new[] { null, other, noCertificate }.Zip(refusals))
+        {
+            FilePicker.Choices.Enqueue(choice);
+            skyHub.Update();
+            Assert.True(Ui.WaitFor(() => skyHub.IsUpdateEnabled && log.Messages.Cast<LogMessage>().First().ToString().Contains(refusal), 30000), refusal);
+        }
+
+        Assert.Empty(FilePicker.Choices);
+        Assert.False(File.Exists("/srv/skyhub-standin/etc/skyhub/skyhub.lic"));
+    }
+
+    private const string OtherSkyHub = "('ZZ9X8Y') does not correspond to the serial number of a connected Sky Hub ('SH3A7K')";
+
+    /// <summary>A certificate made for another SkyHub's serial number, and a file that is no certificate.</summary>
+    private static (string Other, string NoCertificate) RefusedLicences()
+    {
         string other = Path.Combine(Directory.CreateTempSubdirectory().FullName, "other.lic");
         using (var key = RSA.Create(2048))
         {
@@ -73,15 +110,7 @@ public class SkyHubToolsTests
 
         string noCertificate = Path.ChangeExtension(other, ".txt");
         File.WriteAllText(noCertificate, "not a licence");
-
-        license.LicenseUploadFilePath = other;
-        await license.UpdateLicenseFileCommand.ExecuteAsync(null);
-        license.LicenseUploadFilePath = noCertificate;
-        await license.UpdateLicenseFileCommand.ExecuteAsync(null);
-
-        Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().Any(m => m.ToString().Contains("('ZZ9X8Y') does not correspond to the serial number of a connected Sky Hub ('SH3A7K')"))));
-        Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().Count(m => m.ToString().Contains(Properties.Resources.LogLicenseToolViewModelUpdateLicenseFileAsyncStopError)) == 2));
-        Assert.False(File.Exists("/srv/skyhub-standin/etc/skyhub/skyhub.lic"));
+        return (other, noCertificate);
     }
 
     [Fact]
