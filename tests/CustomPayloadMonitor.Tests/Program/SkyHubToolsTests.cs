@@ -30,7 +30,7 @@ public class SkyHubToolsTests
     }
 
     [AvaloniaFact]
-    public async Task Logs_DownloadsAndErasesTheFilesItsFiltersChoose()
+    public async Task Logs_DownloadsAndErasesTheFilesItsFiltersChoose_AfterTheConfirmation()
     {
         var logs = Tool<ManageLogsViewModel>("Logs");
         string target = Directory.CreateTempSubdirectory().FullName;
@@ -40,7 +40,13 @@ public class SkyHubToolsTests
         await logs.RefreshCommand.ExecuteAsync(null);
 
         await logs.DownloadLogsCommand.ExecuteAsync(null);
-        await logs.EraseLogsCommand.ExecuteAsync(null);
+        _ = ProgramHost.OpenShell(); // the confirmations are the Shell's dialogs
+        var eraseAll = logs.EraseAllLogsCommand.ExecuteAsync(null);
+        Ui.Answer(accepted: false);
+        await eraseAll;
+        var erase = logs.EraseLogsCommand.ExecuteAsync(null);
+        Ui.Answer(accepted: true);
+        await erase;
 
         string[] downloaded = Directory.GetFiles(target).Select(Path.GetFileName).Order().ToArray()!;
         Assert.Equal(5, downloaded.Length);

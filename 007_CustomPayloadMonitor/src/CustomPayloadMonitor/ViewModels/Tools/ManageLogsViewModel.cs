@@ -16,6 +16,7 @@ using CommunityToolkit.Mvvm.Input;
 using CustomPayloadMonitor.Exceptions;
 using CustomPayloadMonitor.Internal.Logging;
 using CustomPayloadMonitor.Internal.Models.Settings;
+using CustomPayloadMonitor.Internal.Services;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
 using Microsoft.Extensions.Logging;
 using Renci.SshNet.Sftp;
@@ -424,6 +425,11 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
         using (_logger.ManageLogsViewModelEraseLogsAsyncCreateScope(nameof(ManageLogsViewModel)))
         {
             _logger.ManageLogsViewModelEraseLogsAsyncStart(cancellationToken);
+            if (!await DialogsService.ShowEraseLogFilesConfirmationDialogAsync(_serviceProvider, Settings.DownloadForAllDates, GetExtensions()).ConfigureAwait(true))
+            {
+                return;
+            }
+
             try
             {
                 var sftpFiles = FindSelectedFiles();
@@ -472,6 +478,11 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
         using (_logger.ManageLogsViewModelEraseAllLogsAsyncCreateScope(nameof(ManageLogsViewModel)))
         {
             _logger.ManageLogsViewModelEraseAllLogsAsyncStart(cancellationToken);
+            if (!await DialogsService.ShowEraseAllLogFilesConfirmationDialogAsync(_serviceProvider).ConfigureAwait(true))
+            {
+                return;
+            }
+
             try
             {
                 var sftpFiles = _allFiles;
