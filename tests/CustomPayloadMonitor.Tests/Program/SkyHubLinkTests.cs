@@ -129,6 +129,8 @@ public class SkyHubLinkTests
         if (!connection.SubscriptionStarted)
         {
             _ = connection.ConnectAsync();
+            // one subscription at a time: a second one would add the SkyHub's vehicle twice
+            SpinWait.SpinUntil(() => connection.SubscriptionStarted, 2000);
         }
 
         if (start.Link.Links.Contains("Auxiliary"))
