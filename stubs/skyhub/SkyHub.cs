@@ -3,6 +3,8 @@
 // defines, with values computed over time, and its firmware version), and answers on tcp://127.0.0.1:<commands port>:
 // it acknowledges every command, stores set-settings values, answers get-settings with a settings frame and the
 // firmware-version request with its version, and keeps the power and recording state that the payload control switches.
+// Like the SkyHub, it sends a text message when the free space of its /data/ (the SSH side's, ssh.sh) falls below the
+// APP:MIN_FREE_SPACE_MIB setting.
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Text;
@@ -18,6 +20,7 @@ public sealed class SkyHub(int telemetryPort, int commandsPort, Version firmware
     private const byte StatusMessage = 0;
     private const byte DataMessage = 1;
     private const byte Source = 1;
+    private const string DataFolder = "/srv/skyhub-standin/data";
 
     private readonly ConcurrentDictionary<(string Group, string Name), string> _settings = new(LoadDefaults(metadataPath));
     private readonly ConcurrentQueue<byte[]> _replies = new();
@@ -25,6 +28,7 @@ public sealed class SkyHub(int telemetryPort, int commandsPort, Version firmware
     private readonly DateTime _start = DateTime.UtcNow;
     private bool _poweredOn = true;
     private bool _recording;
+    private bool _lowSpaceReported;
     private ushort _traceCounter;
     private Thread? _thread;
 
@@ -129,6 +133,17 @@ public sealed class SkyHub(int telemetryPort, int commandsPort, Version firmware
         }
 
         Publish(publisher, DataMessage, FirmwareFrame());
+        if (_settings.TryGetValue(("APP", "MIN_FREE_SPACE_MIB"), out string? minimum) && Directory.Exists(DataFolder))
+        {
+            long free = new DriveInfo(DataFolder).AvailableFreeSpace / (1024 * 1024);
+            bool low = free < double.Parse(minimum, CultureInfo.InvariantCulture);
+            if (low && !_lowSpaceReported)
+            {
+                Publish(publisher, DataMessage, Data(254, Encoding.UTF8.GetBytes($"[SH] Free space on /data/ is {free} MiB, below the minimum of {minimum} MiB")));
+            }
+
+            _lowSpaceReported = low;
+        }
     }
 
     /// <summary>A GPR trace of two chunks: counter, chunk count, time range (ns), chunk number, then big-endian samples.</summary>

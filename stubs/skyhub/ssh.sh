@@ -2,14 +2,18 @@
 # STAND-IN for the SkyHub on-board computer, SSH/SFTP side: Debian's OpenSSH server on 127.0.0.1 with the user
 # 'skyhub' (password 'skyhub') chrooted into a small SkyHub file system made from busybox, so that nothing the program
 # runs over SSH touches this machine. It holds /etc/skyhub/serial_number, /data/, log files in the home folder and small
-# scripts for skyhub --version, service, reboot, dpkg and uname -m; no licence (/etc/skyhub/skyhub.lic).
+# scripts for skyhub --version, service, reboot, dpkg and uname -m; no licence (/etc/skyhub/skyhub.lic). /data/ is a
+# 1 GiB tmpfs where mounting is allowed.
 # Usage: ssh.sh start [port]   |   ssh.sh stop
 set -euo pipefail
 root=/srv/skyhub-standin
 state=/var/lib/skyhub-standin
 port=${2:-2222}
 
-stop() { [ -f "$state/sshd.pid" ] && kill "$(cat "$state/sshd.pid")" 2>/dev/null || true; rm -f "$state/sshd.pid"; }
+stop() {
+  [ -f "$state/sshd.pid" ] && kill "$(cat "$state/sshd.pid")" 2>/dev/null || true; rm -f "$state/sshd.pid"
+  umount "$root/data" 2>/dev/null || true
+}
 
 script() { install -D -m 755 /dev/stdin "$root$1"; }
 
@@ -24,6 +28,7 @@ start() {
 
   rm -rf "$root"
   mkdir -p "$root"/{bin,sbin,dev,tmp,data,etc/skyhub,usr/bin,usr/local/bin,home/skyhub,var/local/deb-repository}
+  mount -t tmpfs -o size=1g tmpfs "$root/data" 2>/dev/null || true # a SkyHub-sized /data/ where the machine allows it
   cp "$(command -v busybox)" "$root/bin/busybox"
   for applet in sh ash cat ls mkdir rm cp mv tar df grep uniq sleep echo true false gzip gunzip head tail find; do ln -s busybox "$root/bin/$applet"; done
   [ -e "$root/dev/null" ] || mknod -m 666 "$root/dev/null" c 1 3
