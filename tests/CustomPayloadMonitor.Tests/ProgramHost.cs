@@ -10,7 +10,6 @@ using Avalonia.Platform.Storage;
 using CustomPayloadMonitor.Internal;
 using CustomPayloadMonitor.Internal.Models;
 using CustomPayloadMonitor.Internal.Services;
-using CustomPayloadMonitor.Internal.Services.Interfaces;
 using CustomPayloadMonitor.ViewModels.Pages;
 using CustomPayloadMonitor.Views.Pages;
 
@@ -47,7 +46,7 @@ public static class ProgramHost
     {
         var builder = AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions())
             .With<IStorageProviderFactory>(new FilePicker())
-            .AfterSetup(_ => Host.ToString());
+            .AfterSetup(builder => { _ = Host; }); // built before App takes the Shell from its services
         // The headless session sets the application up without a lifetime, and AppBuilder takes one only through its own start.
         typeof(AppBuilder).GetField("_lifetime", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(builder, new ClassicDesktopStyleApplicationLifetime());
         return builder;
