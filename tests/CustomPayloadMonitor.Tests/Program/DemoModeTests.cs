@@ -93,6 +93,19 @@ public sealed class DemoModeTests : IDisposable
     }
 
     [AvaloniaFact]
+    public void ThePayloadControl_RecordsLocally()
+    {
+        var control = _start.PayloadControl;
+        Assert.True(Ui.WaitFor(() => control.RecordDaqCommand.CanExecute(null)));
+
+        control.RecordDaqCommand.Execute(null);
+
+        Assert.True(Ui.WaitFor(() => control.IsDaqEnabled));
+        Assert.False(control.IsPowerButtonEnabled);
+        control.RecordDaqCommand.Execute(null);
+    }
+
+    [AvaloniaFact]
     public void AWidgetCommand_IsAcknowledgedByTheDemoSkyHub()
     {
         bool sent = ProgramHost.Services.GetRequiredService<ICommandSenderService>()

@@ -4,9 +4,11 @@ using System.Threading.Tasks;
 using Avalonia.Threading;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using CustomPayloadMonitor.Commands;
 using CustomPayloadMonitor.Internal;
 using CustomPayloadMonitor.Internal.Models.Logging;
+using CustomPayloadMonitor.Internal.Models.Messages;
 using CustomPayloadMonitor.Internal.Services;
 using CustomPayloadMonitor.Internal.Services.Interfaces;
 using CustomPayloadMonitor.Payloads.Implementations;
@@ -26,6 +28,11 @@ internal sealed partial class PayloadControlViewModel : ViewModelBase, IDataDisp
     private readonly ICommandSenderService _commandSenderService;
 
     private readonly Timer _payloadPowerTimer = new(Constants.FiveSecondsTimeout)
+    {
+        AutoReset = true
+    };
+
+    private readonly Timer _simulationTimer = new(Constants.OneSecondTimeout)
     {
         AutoReset = true
     };
@@ -52,6 +59,20 @@ internal sealed partial class PayloadControlViewModel : ViewModelBase, IDataDisp
             });
         };
         _payloadPowerTimer.Start();
+
+        // Demo mode simulates the payload control as the widgets simulate themselves.
+        _simulationTimer.Elapsed += (_, _) => Dispatcher.UIThread.Post(Simulate);
+        WeakReferenceMessenger.Default.Register<PayloadControlViewModel, DemoModeChangedMessage>(this, static (r, m) =>
+        {
+            if (m.Value)
+            {
+                r._simulationTimer.Start();
+            }
+            else
+            {
+                r._simulationTimer.Stop();
+            }
+        });
     }
 
     /// <inheritdoc />
@@ -83,6 +104,7 @@ internal sealed partial class PayloadControlViewModel : ViewModelBase, IDataDisp
     public void Dispose()
     {
         _payloadPowerTimer.Dispose();
+        _simulationTimer.Dispose();
     }
 
     bool CanExecuteRecord() => IsRecordEnabled;
