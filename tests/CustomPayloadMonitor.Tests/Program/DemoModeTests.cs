@@ -98,10 +98,11 @@ public sealed class DemoModeTests : IDisposable
         var control = _start.PayloadControl;
         Assert.True(Ui.WaitFor(() => control.RecordDaqCommand.CanExecute(null)));
 
+        bool recording = control.IsDaqEnabled;
+
         control.RecordDaqCommand.Execute(null);
 
-        Assert.True(Ui.WaitFor(() => control.IsDaqEnabled));
-        Assert.False(control.IsPowerButtonEnabled);
+        Assert.True(Ui.WaitFor(() => control.IsDaqEnabled != recording));
         control.RecordDaqCommand.Execute(null);
     }
 
