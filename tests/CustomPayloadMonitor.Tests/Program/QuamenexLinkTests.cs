@@ -47,7 +47,7 @@ public sealed class QuamenexLinkTests : IDisposable
         Assert.DoesNotContain("No Link", _start.Link.Links);
         CustomPayloadVehicleModel hexa = _start.Vehicles.Single(v => v.Name == "Hexa");
         Assert.True(Ui.WaitFor(() => hexa.Payloads.Values.Any(p => p.Name == "Altimeter" && p.DataHolder?.ScalarSensors.ContainsKey(7) == true)));
-        Assert.True(hexa.IsArmed && hexa.IsSimulator);
+        Assert.True(Ui.WaitFor(() => hexa.IsArmed && hexa.IsSimulator));
 
         bool sent = ProgramHost.Services.GetRequiredService<ICommandSenderService>().SendCommand("SH", hexa.Id, new SetSettingsCommand("APP", "SKYHUB_NAME", "Hexa one"));
         var payloads = ProgramHost.Services.GetRequiredService<PagePayloadsViewModel>().PayloadsSettingsViewModel;
