@@ -2,7 +2,8 @@
 // every second, the frames the program parses (payload status, sensor data of the payload types that PayloadMetadata.json
 // defines, with values computed over time, and its firmware version), and answers on tcp://127.0.0.1:<commands port>:
 // it acknowledges every command, stores set-settings values, answers get-settings with a settings frame and the
-// firmware-version request with its version, and keeps the power and recording state that the payload control switches.
+// firmware-version request with its version, and keeps the power, recording and obstacle-avoidance state that the
+// program's commands switch.
 // Like the SkyHub, it sends a text message when the free space of its /data/ (the SSH side's, ssh.sh) falls below the
 // APP:MIN_FREE_SPACE_MIB setting.
 using System.Collections.Concurrent;
@@ -28,6 +29,7 @@ public sealed class SkyHub(int telemetryPort, int commandsPort, Version firmware
     private readonly DateTime _start = DateTime.UtcNow;
     private bool _poweredOn = true;
     private bool _recording;
+    private bool _obstacleAvoidance;
     private bool _lowSpaceReported;
     private ushort _traceCounter;
     private Thread? _thread;
@@ -110,6 +112,10 @@ public sealed class SkyHub(int telemetryPort, int commandsPort, Version firmware
             case 0x83: // recording
                 _recording = body.Length > 2 && body[2] == 1;
                 break;
+            case 0x94: // start obstacle avoidance
+            case 0x95: // stop obstacle avoidance
+                _obstacleAvoidance = body[0] == 0x94;
+                break;
         }
     }
 
@@ -126,7 +132,7 @@ public sealed class SkyHub(int telemetryPort, int commandsPort, Version firmware
         Publish(publisher, DataMessage, Data(8, [.. BitConverter.GetBytes((float)(3 + Math.Sin(t))), .. BitConverter.GetBytes((float)(3 + Math.Cos(t))),
             .. BitConverter.GetBytes(0), 2, 1, .. BitConverter.GetBytes((float)(t % 90)), .. BitConverter.GetBytes((float)(10 + Math.Sin(t)))]));
         byte[] state = Encoding.UTF8.GetBytes("Armed");
-        Publish(publisher, DataMessage, Data(12, [.. BitConverter.GetBytes((float)(8 + (4 * Math.Sin(t)))), 0, 1, (byte)state.Length, .. state]));
+        Publish(publisher, DataMessage, Data(12, [.. BitConverter.GetBytes((float)(8 + (4 * Math.Sin(t)))), (byte)(_obstacleAvoidance ? 1 : 0), 1, (byte)state.Length, .. state]));
         foreach (byte[] chunk in Trace(t))
         {
             Publish(publisher, DataMessage, Data(4, chunk));
