@@ -1,9 +1,9 @@
 // STAND-IN for the SkyHub on-board computer (a device), NetMQ side. It publishes on tcp://127.0.0.1:<telemetry port>,
 // every second, the frames the program parses (payload status, sensor data of the payload types that PayloadMetadata.json
-// defines, with values computed over time, and its firmware version), and answers on tcp://127.0.0.1:<commands port>:
-// it acknowledges every command, stores set-settings values, answers get-settings with a settings frame and the
-// firmware-version request with its version, and keeps the power, recording and obstacle-avoidance state that the
-// program's commands switch.
+// defines, with values computed over time), and answers on tcp://127.0.0.1:<commands port>: it acknowledges every
+// command, stores set-settings values, answers get-settings with a settings frame and the firmware-version request
+// with its version (sent only then, as the program's own DemoSkyHubService does), and keeps the power, recording and
+// obstacle-avoidance state that the program's commands switch.
 // Like the SkyHub, it sends a text message when the free space of its /data/ (the SSH side's, ssh.sh) falls below the
 // APP:MIN_FREE_SPACE_MIB setting.
 using System.Collections.Concurrent;
@@ -138,7 +138,6 @@ public sealed class SkyHub(int telemetryPort, int commandsPort, Version firmware
             Publish(publisher, DataMessage, Data(4, chunk));
         }
 
-        Publish(publisher, DataMessage, FirmwareFrame());
         if (_settings.TryGetValue(("APP", "MIN_FREE_SPACE_MIB"), out string? minimum) && Directory.Exists(DataFolder))
         {
             long free = new DriveInfo(DataFolder).AvailableFreeSpace / (1024 * 1024);

@@ -33,8 +33,14 @@ public class SkyHubLinkTests
     {
         using var skyHub = new SkyHub(TestPorts.SkyHubTelemetry, TestPorts.SkyHubCommands, new Version(3, 2, 0), Metadata);
         skyHub.Start();
+        _ = ProgramHost.OpenShell();
         var start = ProgramHost.Services.GetRequiredService<PageStartViewModel>();
         var connection = ProgramHost.Services.GetRequiredService<ITcpConnectionService>();
+        // a new link: a link left by an earlier test has asked for the version already
+        connection.SubscriptionStarted = false;
+        Assert.True(Ui.WaitFor(() => !start.Link.Links.Contains("Auxiliary"), 30000));
+        var versions = new List<Version>();
+        WeakReferenceMessenger.Default.Register<FirmwareVersionMessage>(versions, (r, m) => ((List<Version>)r).Add(m.Value));
         Assert.True(Ui.WaitFor(() => ShowsAuxiliary(start, connection) && start.CurrentVehicle!.Payloads.Values.Any(p => p.DataHolder?.ScalarSensors.ContainsKey(7) == true), 30000));
 
         var sender = ProgramHost.Services.GetRequiredService<ICommandSenderService>();
@@ -42,6 +48,11 @@ public class SkyHubLinkTests
         Assert.True(sender.SendCommand("SH", start.CurrentVehicle!.Id, new GetSettingsCommand("APP", "MIN_FREE_SPACE_MIB")));
         var setting = (SettingDoubleViewModel)ProgramHost.Services.GetRequiredService<IFactoryService>().GetSettingViewModel("APP:MIN_FREE_SPACE_MIB", (int?)null)!;
         Assert.True(Ui.WaitFor(() => setting.LastReceivedData == 256));
+
+        // the SkyHub sends its firmware version once, in answer to the program's request
+        Assert.True(Ui.WaitFor(() => versions.Count > 0, 10000));
+        Assert.Equal(new Version(3, 2, 0, 0), Assert.Single(versions));
+        WeakReferenceMessenger.Default.UnregisterAll(versions);
         connection.SubscriptionStarted = false;
     }
 
