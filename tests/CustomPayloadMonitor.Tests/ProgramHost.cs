@@ -173,15 +173,22 @@ internal class FilePicker : DispatchProxy, IStorageProviderFactory
     protected override object? Invoke(MethodInfo? targetMethod, object?[]? args) => targetMethod!.Name switch
     {
         "get_CanOpen" => true,
-        nameof(IStorageProvider.OpenFilePickerAsync) => Task.FromResult<IReadOnlyList<IStorageFile>>(
+        nameof(IStorageProvider.OpenFilePickerAsync) => Later<IReadOnlyList<IStorageFile>>(
             Choices.TryDequeue(out string? path) && path != null ? [Chosen(path)] : []),
         "get_Path" => new Uri(_path),
         "get_Name" => Path.GetFileName(_path),
         _ when targetMethod.ReturnType == typeof(bool) => false,
-        _ when targetMethod.ReturnType.IsGenericType => typeof(Task).GetMethod(nameof(Task.FromResult))!
+        _ when targetMethod.ReturnType.IsGenericType => typeof(FilePicker).GetMethod(nameof(Later), BindingFlags.NonPublic | BindingFlags.Static)!
             .MakeGenericMethod(targetMethod.ReturnType.GetGenericArguments()[0]).Invoke(null, [null]),
         _ => null,
     };
+
+    /// <summary>The answer a moment later, off the UI thread, as a real picker gives it.</summary>
+    private static async Task<T> Later<T>(T value)
+    {
+        await Task.Delay(10).ConfigureAwait(false);
+        return value;
+    }
 
     private static IStorageFile Chosen(string path)
     {

@@ -68,14 +68,18 @@ public class SkyHubToolsTests
     public async Task License_RefusesALicenceOfAnotherSkyHub_AndAFileThatIsNoCertificate()
     {
         var license = Tool<LicenseToolViewModel>("License");
+        _ = ProgramHost.OpenShell();
+        ProgramHost.Services.GetRequiredService<INavigationService>().NavigateToToolsPage("License"); // its buttons follow the commands
         var log = ProgramHost.Services.GetRequiredService<LogViewModel>();
         Assert.True(Ui.WaitFor(() => license.LicenseExists == false));
         var (other, noCertificate) = RefusedLicences();
 
-        license.LicenseUploadFilePath = other;
-        await license.UpdateLicenseFileCommand.ExecuteAsync(null);
-        license.LicenseUploadFilePath = noCertificate;
-        await license.UpdateLicenseFileCommand.ExecuteAsync(null);
+        foreach (string choice in new[] { other, noCertificate })
+        {
+            FilePicker.Choices.Enqueue(choice);
+            await license.OpenLicenseFileCommand.ExecuteAsync(null);
+            await license.UpdateLicenseFileCommand.ExecuteAsync(null);
+        }
 
         Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().Any(m => m.ToString().Contains(OtherSkyHub))));
         Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().Count(m => m.ToString().Contains(Properties.Resources.LogLicenseToolViewModelUpdateLicenseFileAsyncStopError)) == 2));

@@ -134,7 +134,7 @@ internal sealed partial class LicenseToolViewModel : ViewModelToolBase, IDisposa
             nameof(App.Current.DesktopLifetime.MainWindow));
 
         var suggestedStartLocation = await App.Current.DesktopLifetime!.MainWindow!.StorageProvider
-                                              .TryGetFolderFromPathAsync(new Uri(Path.GetFullPath("Licenses/"))).ConfigureAwait(false);
+                                              .TryGetFolderFromPathAsync(new Uri(Path.GetFullPath("Licenses/"))).ConfigureAwait(true);
         var picker = App.Current.DesktopLifetime!.MainWindow!.StorageProvider;
         var result = await picker.OpenFilePickerAsync(new()
         {
