@@ -342,7 +342,7 @@ namespace CustomPayloadMonitor.Internal.Services
             var function = new NetMQFrame(new byte[] { 1, 1 });//0x01
             var argument = new NetMQFrame(body2);
             var reply = new NetMQMessage(new[] { function, argument });
-            _publisherSocket!.SendMultipartMessage(reply);
+            lock (_publisherSocket) _publisherSocket.SendMultipartMessage(reply);
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace CustomPayloadMonitor.Internal.Services
             var function = new NetMQFrame(new byte[] { 1, 1 });//0x01
             var argument = new NetMQFrame(payload);
             var reply = new NetMQMessage(new[] { function, argument });
-            _publisherSocket!.SendMultipartMessage(reply);
+            lock (_publisherSocket) _publisherSocket.SendMultipartMessage(reply);
         }
 
         /// <summary>
@@ -418,7 +418,7 @@ namespace CustomPayloadMonitor.Internal.Services
                     var argument = new NetMQFrame(body);
                     var reply = new NetMQMessage(new[] { function, argument });
 
-                    _publisherSocket!.SendMultipartMessage(reply);
+                    lock (_publisherSocket) _publisherSocket.SendMultipartMessage(reply); // the replies and the telemetry task share the socket
                 }
                 catch (Exception e)
                 {
