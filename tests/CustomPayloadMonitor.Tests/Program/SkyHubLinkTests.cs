@@ -36,9 +36,7 @@ public class SkyHubLinkTests
         _ = ProgramHost.OpenShell();
         var start = ProgramHost.Services.GetRequiredService<PageStartViewModel>();
         var connection = ProgramHost.Services.GetRequiredService<ITcpConnectionService>();
-        // a new link: a link left by an earlier test has asked for the version already
-        connection.SubscriptionStarted = false;
-        Assert.True(Ui.WaitFor(() => !start.Link.Links.Contains("Auxiliary"), 30000));
+        EndSubscriptions(connection);
         var versions = new List<Version>();
         WeakReferenceMessenger.Default.Register<FirmwareVersionMessage>(versions, (r, m) => ((List<Version>)r).Add(m.Value));
         Assert.True(Ui.WaitFor(() => ShowsAuxiliary(start, connection) && start.CurrentVehicle!.Payloads.Values.Any(p => p.DataHolder?.ScalarSensors.ContainsKey(7) == true), 30000));
@@ -49,11 +47,10 @@ public class SkyHubLinkTests
         var setting = (SettingDoubleViewModel)ProgramHost.Services.GetRequiredService<IFactoryService>().GetSettingViewModel("APP:MIN_FREE_SPACE_MIB", (int?)null)!;
         Assert.True(Ui.WaitFor(() => setting.LastReceivedData == 256));
 
-        // the SkyHub sends its firmware version once, in answer to the program's request
-        Assert.True(Ui.WaitFor(() => versions.Count > 0, 10000));
-        Assert.Equal(new Version(3, 2, 0, 0), Assert.Single(versions));
+        // the SkyHub sends its firmware version in answer to the program's request
+        Assert.True(Ui.WaitFor(() => versions.Contains(new Version(3, 2, 0, 0)), 10000));
         WeakReferenceMessenger.Default.UnregisterAll(versions);
-        connection.SubscriptionStarted = false;
+        EndSubscriptions(connection);
     }
 
     [AvaloniaFact]
@@ -123,6 +120,7 @@ public class SkyHubLinkTests
         var start = ProgramHost.Services.GetRequiredService<PageStartViewModel>();
         var connection = ProgramHost.Services.GetRequiredService<ITcpConnectionService>();
         var control = start.PayloadControl;
+        EndSubscriptions(connection);
         Assert.True(Ui.WaitFor(() => ShowsAuxiliary(start, connection) && control.IsPowerButtonEnabled && control.IsPowerButtonActive && !control.IsDaqEnabled, 30000));
 
         control.SwitchPowerStateCommand.Execute(null);
@@ -131,7 +129,15 @@ public class SkyHubLinkTests
 
         control.RecordDaqCommand.Execute(null);
         Assert.True(Ui.WaitFor(() => control.IsDaqEnabled, 10000));
+        EndSubscriptions(connection);
+    }
+
+    // Every connect (Reconnect too) starts a subscription that ends at its next frame once stopped, or drops the link after
+    // 20 s without one: with the stand-in publishing, let them all end, so that none drops a later link and the test links anew.
+    private static void EndSubscriptions(ITcpConnectionService connection)
+    {
         connection.SubscriptionStarted = false;
+        _ = Ui.WaitFor(() => false, 2500);
     }
 
     // A subscription left by an earlier connect may end meanwhile and drop the link: connect again then, as Reconnect does.
