@@ -370,7 +370,7 @@ namespace QUAMENEX.Sdk.Protocol.Encoding
 				{
 					if (!this.IntervalSpecified || this.Interval == typedSource.Interval)
 					{
-						if (this.WaitForOperatorSpecified != typedSource.WaitForOperatorSpecified || this.WaitForOperator == typedSource.WaitForOperator)
+						if (this.WaitForOperatorSpecified == typedSource.WaitForOperatorSpecified && (!this.WaitForOperatorSpecified || this.WaitForOperator == typedSource.WaitForOperator) && this.WaitForInstantSpecified == typedSource.WaitForInstantSpecified && (!this.WaitForInstantSpecified || this.WaitForInstant == typedSource.WaitForInstant))
 						{
 							return true;
 						}
@@ -389,6 +389,8 @@ namespace QUAMENEX.Sdk.Protocol.Encoding
 				this.IntervalSpecified = typedSource.IntervalSpecified;
 				this.WaitForOperator = typedSource.WaitForOperator;
 				this.WaitForOperatorSpecified = typedSource.WaitForOperatorSpecified;
+				this.WaitForInstant = typedSource.WaitForInstant;
+				this.WaitForInstantSpecified = typedSource.WaitForInstantSpecified;
 
 				return;
 			}
