@@ -71,6 +71,7 @@ namespace QUAMENEX.Sdk.Protocol.Encoding
 			else if (double.IsNaN(value.Value))
 			{
 				telem._failValidation(TelemetryValidation.NAN);
+				return;
 			}
 
 			var field = telem.TelemetryField;
@@ -86,7 +87,7 @@ namespace QUAMENEX.Sdk.Protocol.Encoding
 		{
 			ValueRange range = null;
 			var field = TelemetryField;
-			if (field.SemanticSpecified)
+			if (field != null && field.SemanticSpecified)
 			{
 				var semantic = field.Semantic;
 				Ranges.TryGetValue(semantic, out range);
