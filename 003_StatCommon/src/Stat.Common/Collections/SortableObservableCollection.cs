@@ -80,9 +80,14 @@ namespace Stat.Common
         {
             for (int i = 0; i < sortedItems.Count; i++)
             {
-                if (!this[i].Equals(sortedItems[i]))
+                if (!EqualityComparer<T>.Default.Equals(this[i], sortedItems[i]))
                 {
-                    Move(IndexOf(sortedItems[i]), i);
+                    int j = i + 1;
+                    while (!EqualityComparer<T>.Default.Equals(this[j], sortedItems[i]))
+                    {
+                        j++;
+                    }
+                    Move(j, i);
                 }
             }
         }
