@@ -37,13 +37,13 @@ namespace CustomPayloadMonitor.Models.ToolsModels.MagToTiff
             double minY = 0.0;
             double maxY = yNodes;
             double minZ = 0.0;
-            double maxZ = magArray[0, 0].value.GetValueOrDefault();
+            double maxZ = Math.Min(5000, Math.Max(0, magArray[0, 0].value.GetValueOrDefault()*1000));
 
             for (int i = 0; i < xNodes; i++)
             {
                 for (int j = 0; j < yNodes; j++)
                 {
-                    double tmp = magArray[i, j].value.GetValueOrDefault();
+                    double tmp = Math.Min(5000, Math.Max(0, magArray[i, j].value.GetValueOrDefault()*1000));
                     if (tmp > maxZ)
                     {
                         maxZ = tmp;
