@@ -56,6 +56,10 @@ public sealed class DemoModeTests : IDisposable
         var altimeter = _factory.WidgetInstances.OfType<ScalarWidgetViewModel>().Single();
         decimal first = altimeter.Value.Value;
         Assert.True(Ui.WaitFor(() => altimeter.Value.Value != first));
+        var grasshopper = _factory.SettingsViewModels.OfType<GrasshopperSettingsViewModel>().Single();
+        grasshopper.DisplayShortName = "GH2";
+        grasshopper.DisplayName = string.Empty;
+        Assert.False(grasshopper.SaveSettingsCommand.CanExecute(null));
 
         var moved = _factory.WidgetInstances[0];
         _factory.MoveWidgetDown(moved);

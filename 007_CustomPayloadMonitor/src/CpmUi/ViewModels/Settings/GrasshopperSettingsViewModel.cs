@@ -216,10 +216,10 @@ internal sealed partial class GrasshopperSettingsViewModel : BaseSettingsViewMod
     private bool CanSaveSettings()
     {
         ValidateAllProperties();
-        return ((!HasErrors && DisplayName != _currentGrasshopperWidgetFileSettings.Identifier.DisplayName) ||
+        return !HasErrors && ((DisplayName != _currentGrasshopperWidgetFileSettings.Identifier.DisplayName ||
                 DisplayShortName != _currentGrasshopperWidgetFileSettings.DisplayShortName)
                || (_linkViewModel.CurrentVehicleId.HasValue
-                   && Settings.Any(setting => setting.CanBeSaved));
+                   && Settings.Any(setting => setting.CanBeSaved)));
     }
 
     [RelayCommand(CanExecute = nameof(CanSaveSettings))]
