@@ -39,7 +39,7 @@ internal sealed class GprPlot
         var step = timeRangeNs / totalSamplesCount;
         double y = 0;
         var minX = Math.Abs(trace[0]);
-        var maxX = Math.Abs(trace[0]);
+        var maxX = trace[0];
         SetMinAndMax(trace[0]);
 
         foreach (var point in trace)
