@@ -6,6 +6,7 @@ using Avalonia.VisualTree;
 
 using CustomPayloadMonitor.Commands;
 using CustomPayloadMonitor.Internal.Models.Payloads.Vehicle;
+using CustomPayloadMonitor.Internal.Models.Plots;
 using CustomPayloadMonitor.Internal.Services;
 using CustomPayloadMonitor.Payloads;
 using CustomPayloadMonitor.Services;
@@ -13,6 +14,8 @@ using CustomPayloadMonitor.ViewModels.Pages;
 using CustomPayloadMonitor.ViewModels.Settings;
 
 using Microsoft.Extensions.DependencyInjection;
+
+using OxyPlot.Axes;
 
 using QUAMENEX.Sdk.Protocol.Encoding;
 
@@ -79,6 +82,19 @@ public class PayloadRulesTests
 
         var setting = (SettingDoubleViewModel)factory.GetSettingViewModel("APP:MIN_FREE_SPACE_MIB", (int?)null)!;
         Assert.True(Ui.WaitFor(() => setting.LastReceivedData == 777m && setting.DataReceived));
+    }
+
+    [Fact]
+    public void ThePlotsOfOnlyNegativeValues_EndTheirRangeBelowZero()
+    {
+        var scalar = new ScalarPlot();
+        scalar.DisplayHistoryPlot(new ScalarSensorStatus(-5m, Health.Good, 0), true, null, -10, -1, false, false, false);
+        scalar.DisplayHistoryPlot(new ScalarSensorStatus(-3m, Health.Good, 0), true, null, -10, -1, false, false, false);
+        var gpr = new GprPlot();
+        gpr.DisplayGprPlot([-5, -3], 10, 2, autoScale: true, invalidatePlot: false);
+
+        Assert.InRange(scalar.Plot.Axes.Single(a => a.Position == AxisPosition.Left).Maximum, -3, 0);
+        Assert.InRange(gpr.Plot.Axes.Single(a => a.Position == AxisPosition.Top).Maximum, -3, 0);
     }
 
     [AvaloniaFact]

@@ -38,7 +38,7 @@ internal sealed class ScalarPlot
         if (_valuesHistory[vehicleId].Count > 100) _valuesHistory[vehicleId].Remove(_valuesHistory[vehicleId][0]);
         ClearPlot();
         var min = Math.Abs(_valuesHistory[vehicleId][0]);
-        var max = Math.Abs(_valuesHistory[vehicleId][0]);
+        var max = _valuesHistory[vehicleId][0];
         foreach (var v in _valuesHistory[vehicleId])
         {
             min = Math.Min(min, v);
