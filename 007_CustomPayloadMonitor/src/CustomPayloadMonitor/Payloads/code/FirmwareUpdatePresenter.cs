@@ -181,6 +181,7 @@ namespace CustomPayloadMonitor
                         Console.WriteLine(e.Message);
 
                         LogViewModel.GetLogger().WriteLog(UIHelper.SkyHub, "Uploading error: " + e.Message, Models.LogMessageModel.MessageType.ERROR);
+                        throw new TaskCanceledException(e.Message, e);
                     }
                 }
 
