@@ -33,9 +33,9 @@ internal static class Program
     {
         GenericHost.SetUnhandledExceptionTrapper();
 
-        await GenericHost
+        GenericHost
                 .CreateHostAsync(Environment.GetCommandLineArgs(), ConfigureLogging, ConfigureServices, ConfigureSettingsFilesAsync, GetEnvironmentVariablesPrefix, Assembly.GetExecutingAssembly())
-                .ConfigureAwait(false);
+                .GetAwaiter().GetResult();
 
         ClassicDesktopStyleApplicationLifetimeExtensions.StartWithClassicDesktopLifetime(BuildAvaloniaApp(), args, ShutdownMode.OnMainWindowClose);
 
