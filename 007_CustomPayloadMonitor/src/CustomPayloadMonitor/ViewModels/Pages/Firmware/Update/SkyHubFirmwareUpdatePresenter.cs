@@ -615,24 +615,28 @@ namespace CustomPayloadMonitor.Internal.Services.FirmwareUpdater
         [Localizable(false)]
         private async Task<string?> GetDependenciesFilePathAsync()
         {
-            Validate.NotNull(App.Current, nameof(App), nameof(App.Current));
-            Validate.NotNull(App.Current.DesktopLifetime, nameof(App.Current), nameof(App.Current.DesktopLifetime));
-            Validate.NotNull(App.Current.DesktopLifetime.MainWindow, nameof(App.Current.DesktopLifetime), nameof(App.Current.DesktopLifetime.MainWindow));
-
-            var firmwaresFilesResult = await App.Current.DesktopLifetime.MainWindow.StorageProvider.OpenFilePickerAsync(
-                new FilePickerOpenOptions
+            return await Dispatcher.UIThread.InvokeAsync(
+                async () =>
                 {
-                    Title = "Firmware dependencies file",
-                    AllowMultiple = false,
-                    FileTypeFilter = new FilePickerFileType[] { new("Firmware dependencies file") { Patterns = new[] { "*.gz" } } }
-                }).ConfigureAwait(false);
-            var file = firmwaresFilesResult.Count >= 1 ? firmwaresFilesResult[0] : null;
-            if (file != null)
-            {
-                return file.Path.LocalPath;
-            }
+                    Validate.NotNull(App.Current, nameof(App), nameof(App.Current));
+                    Validate.NotNull(App.Current.DesktopLifetime, nameof(App.Current), nameof(App.Current.DesktopLifetime));
+                    Validate.NotNull(App.Current.DesktopLifetime.MainWindow, nameof(App.Current.DesktopLifetime), nameof(App.Current.DesktopLifetime.MainWindow));
 
-            throw new SkyHubUpdatingException("Installation failed: Firmware dependencies file must be provided.");
+                    var firmwaresFilesResult = await App.Current.DesktopLifetime.MainWindow.StorageProvider.OpenFilePickerAsync(
+                        new FilePickerOpenOptions
+                        {
+                            Title = "Firmware dependencies file",
+                            AllowMultiple = false,
+                            FileTypeFilter = new FilePickerFileType[] { new("Firmware dependencies file") { Patterns = new[] { "*.gz" } } }
+                        }).ConfigureAwait(false);
+                    var file = firmwaresFilesResult.Count >= 1 ? firmwaresFilesResult[0] : null;
+                    if (file != null)
+                    {
+                        return file.Path.LocalPath;
+                    }
+
+                    throw new SkyHubUpdatingException("Installation failed: Firmware dependencies file must be provided.");
+                }).ConfigureAwait(true);
         }
 
         /// <summary>
