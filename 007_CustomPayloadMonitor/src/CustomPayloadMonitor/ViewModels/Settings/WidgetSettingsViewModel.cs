@@ -290,6 +290,12 @@ internal sealed partial class WidgetSettingsViewModel : ViewModelBase
 			return;
 		}
 
+		bool isConfirmed = await DialogsService.ShowResetSettingsConfirmationDialogAsync(_serviceProvider).ConfigureAwait(true);
+		if (!isConfirmed)
+		{
+			return;
+		}
+
 		var tasks = new List<Task>();
 		foreach (BaseSettingViewModel setting in ExtendedSettings.Where(setting => setting.CanBeReset))
 		{
