@@ -309,6 +309,10 @@ namespace CustomPayloadMonitor.ViewModels
                 catch (Exception)
                 { }
 
+                vehicleIdMap = Vehicles
+                    .Select((vehicle, index) => new { vehicle, index })
+                    .ToDictionary(p => p.vehicle.Id, p => p.index);
+
                 if (Link.IsLinksEmpty())
                 {
                     Link.SetNoLink();
