@@ -38,6 +38,9 @@ public class SkyHubToolsTests
         logs.Settings.DownloadSgy = false;
         logs.Settings.TargetPath = target;
         await logs.RefreshCommand.ExecuteAsync(null);
+        logs.CustomFileExtensions = "usr["; // half typed: only the field is flagged
+        Assert.True(logs.HasErrors);
+        logs.CustomFileExtensions = "usr";
 
         await logs.DownloadLogsCommand.ExecuteAsync(null);
         _ = ProgramHost.OpenShell(); // the confirmations are the Shell's dialogs

@@ -249,7 +249,7 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
 
         if (!Settings.DownloadCustom) return result;
 
-        var mask = $"[^.]+\\.{Settings.CustomFileExtensions.ToLower(CultureInfo.InvariantCulture)}$";
+        var mask = $"[^.]+\\.{Regex.Escape(Settings.CustomFileExtensions.ToLower(CultureInfo.InvariantCulture))}$";
         result.Add(mask);
 
         return result;
@@ -307,7 +307,7 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
     [Localizable(false)]
     private async Task UpdateFreeSpaceInformationAsync()
     {
-        var sftpFileSystemInformation = await _sshClientService.GetPathStatusAsync("/data/").ConfigureAwait(false);
+        var sftpFileSystemInformation = await _sshClientService.GetPathStatusAsync("/data/").ConfigureAwait(true);
 
         var totalSizeGigaBytes = Math.Round(sftpFileSystemInformation.TotalBlocks * sftpFileSystemInformation.FileSystemBlockSize / (1024.0 * 1024.0 * 1024.0), 2);
         var availableSizeGigaBytes = Math.Round(sftpFileSystemInformation.AvailableBlocks * sftpFileSystemInformation.FileSystemBlockSize / (1024.0 * 1024.0 * 1024.0), 2);
@@ -354,7 +354,7 @@ internal sealed partial class ManageLogsViewModel : ViewModelToolBase
         _logger.ManageLogsViewModelRefreshAsyncStart();
         try
         {
-            var files = await _sshClientService.FindAllLogFilesAsync().ConfigureAwait(false);
+            var files = await _sshClientService.FindAllLogFilesAsync().ConfigureAwait(true);
             _allFiles = files;
             UpdateSelectedFilesInformation();
             await UpdateFreeSpaceInformationAsync();
