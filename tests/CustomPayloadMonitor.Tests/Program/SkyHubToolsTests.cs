@@ -90,12 +90,21 @@ public class SkyHubToolsTests
     }
 
     [AvaloniaFact]
-    public void FirmwareUpdate_StopsAtTheLicenceStep_WithoutALicence_WithAnotherSkyHubs_AndWithNoCertificate()
+    public void FirmwareUpdate_NeedsAFirmwareFile_ThenStopsAtTheLicenceStep_WithoutALicence_WithAnotherSkyHubs_AndWithNoCertificate()
     {
         var skyHub = Tool<SkyHubViewModel>("Manage SkyHub");
         var log = ProgramHost.Services.GetRequiredService<LogViewModel>();
         Assert.True(Ui.WaitFor(() => skyHub.IsUpdateEnabled));
         var (other, noCertificate) = RefusedLicences();
+
+        // none in the program's firmware folder and none chosen: it stops at once, before it asks the SkyHub anything
+        skyHub.Update();
+        Assert.True(skyHub.IsUpdateEnabled && skyHub.IsBrowseEnabled && !skyHub.IsUploadProgressBarVisible);
+        Assert.True(Ui.WaitFor(() => log.Messages.Cast<LogMessage>().First().ToString().Contains(Properties.Resources.LogSkyHubViewModelFindFirmwareStopError)));
+        FilePicker.Choices.Enqueue(Path.ChangeExtension(other, ".tar.gz"));
+        File.WriteAllText(FilePicker.Choices.Peek()!, string.Empty);
+        skyHub.Browse();
+        Assert.True(Ui.WaitFor(() => skyHub.NameOfFile == "other.tar.gz"));
         string[] refusals = ["Installation failed: License file must be provided.", OtherSkyHub, Assert.ThrowsAny<CryptographicException>(() => new X509Certificate2(noCertificate)).Message];
 
         foreach (var (choice, refusal) in new[] { null, other, noCertificate }.Zip(refusals))

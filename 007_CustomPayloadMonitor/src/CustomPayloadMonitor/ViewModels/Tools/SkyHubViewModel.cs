@@ -103,6 +103,14 @@ internal partial class SkyHubViewModel : ViewModelToolBase
 
             if (IsNullOrWhiteSpace(pathToConfig) || IsNullOrWhiteSpace(NameOfFile))
                 FindFirmware();
+            if (IsNullOrWhiteSpace(pathToConfig) || IsNullOrWhiteSpace(NameOfFile))
+            {
+                IsUploadProgressBarVisible = false;
+                IsBrowseEnabled = true;
+                IsUpdateEnabled = true;
+                onFailure?.Invoke(new FileNotFoundException("Firmware file not found."));
+                return;
+            }
             _updatePresenter = new FirmwareUpdatePresenter(pathToConfig,
                 NameOfFile, this);
             _updatePresenter.UpdateAsync(isAutoChooseFirmware, onSuccess, onFailure);
