@@ -24,7 +24,7 @@ internal sealed class CloseButtonConverter : IMultiValueConverter
             return new DialogCloseResult();
         }
 
-        var accepted = ((bool?)values[1]) ?? false;
+        var accepted = values[1] is bool acceptedValue && acceptedValue;
 
         return new DialogCloseResult
                {
