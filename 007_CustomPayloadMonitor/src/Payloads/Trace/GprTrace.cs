@@ -71,7 +71,7 @@ namespace CustomPayloadMonitor.Payloads.Trace
                 + (chunkCount - chunks.Count) * MAX_TRACE_CHUNK_SIZE];
             int offset = 0;
 
-            int? prevChunkNum = null;
+            int? prevChunkNum = -1;
             foreach (KeyValuePair<byte, GprChunk> pair in chunks)
             {
                 // Adjust length if we skipped some chunks
