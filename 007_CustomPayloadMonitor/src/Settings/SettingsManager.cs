@@ -91,6 +91,7 @@ namespace CustomPayloadMonitor.Settings
         [DataMember]
         public int? SendCommandResponseTimeoutMs { get; set; }
 
+        [DataMember]
         public WindowPosition WPosition { get; set; }
 
         private string settingsPath = Path.Combine(
@@ -193,7 +194,7 @@ namespace CustomPayloadMonitor.Settings
                 Anemometer.Deserialize(manager.Anemometer);
                 CustomSensor.Deserialize(manager.CustomSensor);
                 ObstacleAvoidance.Deserialize(manager.ObstacleAvoidance);
-                AddedWidgetList = manager.AddedWidgetList; 
+                AddedWidgetList = manager.AddedWidgetList ?? new List<string>(); 
                 ManageLogs = manager.ManageLogs;
 
                 WPosition = manager.WPosition ?? new WindowPosition();
