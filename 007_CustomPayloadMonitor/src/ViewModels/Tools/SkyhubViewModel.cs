@@ -153,6 +153,11 @@ namespace CustomPayloadMonitor.ViewModels.Tools
             {
                 Console.WriteLine(e.StackTrace);
                 Console.WriteLine(e.Message);
+                IsUploadProgressBarVisible = false;
+                IsBrowseEnabled = true;
+                IsUpdateEnabled = true;
+                LogViewModel.GetLogger().WriteLog(UIHelper.SkyHub,
+                    e.Message, LogMessageModel.MessageType.ERROR);
             }
             }
         }
