@@ -99,7 +99,7 @@ internal sealed partial class App : Avalonia.Application
         GenericHost.GetHostInstance().Services.GetRequiredService<PageStartViewModel>().connection.CloseConnection();
         try
         {
-            System.Diagnostics.Process.GetProcessesByName(typeof(Program).Assembly.GetName().Name!)[0].Kill();
+            System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
         catch { }
     }
