@@ -142,6 +142,7 @@ namespace CustomPayloadMonitor.ViewModels.Widgets
 
         private void DisplayGrasshopper(GrasshopperStatus status)
         {
+            if (status == null) return;
             TargetAltitude = Utils.DoubleToString(status.TargetAltitude);
             DescentTo = Utils.DoubleToString(status.DescentTo);
         }
