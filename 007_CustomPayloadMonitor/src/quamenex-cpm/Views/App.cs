@@ -103,7 +103,7 @@ namespace CustomPayloadMonitor
 
             try
             {
-                System.Diagnostics.Process.GetProcessesByName(typeof(Program).Assembly.GetName().Name)[0].Kill();
+                System.Diagnostics.Process.GetCurrentProcess().Kill();
             }
             catch { }
         }
