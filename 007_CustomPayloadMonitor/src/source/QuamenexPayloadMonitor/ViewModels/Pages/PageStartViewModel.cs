@@ -371,7 +371,9 @@ internal sealed partial class PageStartViewModel : ObservableRecipient
                 {
                     Link.Links.Remove(v.Name);
                     Vehicles.RemoveAll(veh => veh.Id == v.Id);
-                    vehicleIdMap.Remove(v.Id);
+                    vehicleIdMap = Vehicles
+                       .Select((vehicle, index) => new { vehicle, index })
+                       .ToDictionary(p => p.vehicle.Id, p => p.index);
                 }
             }
             catch (Exception)
