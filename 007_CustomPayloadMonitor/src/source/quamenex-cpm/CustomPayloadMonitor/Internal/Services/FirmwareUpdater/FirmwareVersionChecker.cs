@@ -95,7 +95,7 @@ internal static class FirmwareVersionChecker
                 Running = true;
 
                 if (await DialogsService.ShowUpdateDialogAsync(GenericHost.GetHostInstance().Services, changelogs)
-                        .ConfigureAwait(false))
+                        .ConfigureAwait(true))
                 {
                     GenericHost.GetHostInstance().Services.GetRequiredService<PageToolsViewModel>().SelectedTool = "Manage SkyHub";
 
@@ -140,6 +140,11 @@ internal static class FirmwareVersionChecker
             catch (Exception)
             {
                 Running = false;
+
+                s_logger.FirmwareVersionCheckerCheckCompatibilityAndDisplayVersionFailed();
+
+                WeakReferenceMessenger.Default
+                    .Send(new FirmwareNotCompatibleMessage(new Version(major, minor, patch, build)));
             }
         });
     }
