@@ -28,6 +28,7 @@ namespace CustomPayloadMonitor.ViewModels.Widgets
         private AreaSeries maxThresholdSquad = new AreaSeries{ Color = OxyColor.Parse("#FF0000") };
         private string storedMax;
         private string storedMin;
+        private bool hasStoredLimits;
         private LinearAxis valuesAxis = new LinearAxis { Position = AxisPosition.Bottom, IsZoomEnabled = false, IsAxisVisible = false };
         private LinearAxis timeAxis = new LinearAxis { Position = AxisPosition.Left, IsZoomEnabled = false };
 
@@ -69,8 +70,12 @@ namespace CustomPayloadMonitor.ViewModels.Widgets
         public override void ClearData()
         {
             Value = ScalarSensorStatus.BAD_STATUS;
-            this.Settings.MaxValue = storedMax;
-            this.Settings.MinValue = storedMin;
+            if (hasStoredLimits)
+            {
+                this.Settings.MaxValue = storedMax;
+                this.Settings.MinValue = storedMin;
+                hasStoredLimits = false;
+            }
             valuesHistory.Clear();
             Plot.Series.Clear();
         }
@@ -80,6 +85,7 @@ namespace CustomPayloadMonitor.ViewModels.Widgets
         {
             storedMax = this.Settings.MaxValue;
             storedMin = this.Settings.MinValue;
+            hasStoredLimits = true;
             this.Settings.MinValue = Simulator.MinValue.ToString();
             this.Settings.MaxValue = Simulator.MaxValue.ToString();
         }
