@@ -180,7 +180,7 @@ namespace CustomPayloadMonitor.ViewModels.Widgets
             double timeStep = timeRangeNs / totalSamplesCount;
             double currentTime = 0;
             int absMin = Math.Abs(trace[0]);
-            int absMax = Math.Abs(trace[0]);
+            int absMax = trace[0];
             setMinAndMax(trace[0]);
             foreach (var value in trace)
             {
