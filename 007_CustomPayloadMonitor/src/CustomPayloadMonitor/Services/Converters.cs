@@ -518,8 +518,8 @@ namespace CustomPayloadMonitor.Services
     {
         public object Convert(IList<object> values, Type targetType, object parameter, CultureInfo culture)
         {
-            bool currentValue = (bool)values[0];
-            bool removeButtonValue = (bool)values[1];
+            bool currentValue = values[0] is bool current && current;
+            bool removeButtonValue = values[1] is bool removeButton && removeButton;
 
             return !removeButtonValue && currentValue;
         }
