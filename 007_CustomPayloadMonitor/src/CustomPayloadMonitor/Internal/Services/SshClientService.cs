@@ -55,7 +55,7 @@ internal sealed class SshClientService : ISshClientService
             SkyHubSettings? skyHubSettings = _settingsService.GetSettings<SkyHubSettings>(Properties.Resources.LabelSkyHubSettingsName);
             Validate.NotNull(skyHubSettings, nameof(skyHubSettings));
 
-            return new SshClient(skyHubSettings.IpAddress, (int)skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password);
+            return new SshClient(skyHubSettings.IpAddress, skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password);
         }
     }
 
@@ -67,7 +67,7 @@ internal sealed class SshClientService : ISshClientService
             SkyHubSettings? skyHubSettings = _settingsService.GetSettings<SkyHubSettings>(Properties.Resources.LabelSkyHubSettingsName);
             Validate.NotNull(skyHubSettings, nameof(skyHubSettings));
 
-            return new SftpClient(skyHubSettings.IpAddress, (int)skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password);
+            return new SftpClient(skyHubSettings.IpAddress, skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password);
         }
     }
 

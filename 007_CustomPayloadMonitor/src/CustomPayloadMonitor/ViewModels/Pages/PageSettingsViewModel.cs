@@ -39,7 +39,7 @@ internal sealed partial class PageSettingsViewModel : ViewModelBase
 
 		DisplayedSettings = SettingsViewModels.Single(svm => svm.Identifier.Id == CustomPayloadMonitor.Properties.Resources.LabelSkyHubSettingsName);
 
-		((ObservableCollection<BaseSettingsViewModel>)_factoryService.SettingsViewModels).CollectionChanged += (_, _) => OnPropertyChanged(nameof(SettingsViewModels));        // Don't support collection change property notification
+		_factoryService.SettingsViewModels.CollectionChanged += (_, _) => OnPropertyChanged(nameof(SettingsViewModels));        // Don't support collection change property notification
 	}
 
 	#endregion

@@ -327,7 +327,7 @@ internal sealed partial class PageStartViewModel : ObservableRecipient
         GenericHost.GetHostInstance().Services.GetRequiredService<ConnectionStatusViewModel>().SkyHub = SkyHubStatus.NotConnected;
         QuamenexSettings quamenexSettings = _settingsService.GetSettings<QuamenexSettings>(Resources.LabelQuamenexSettingsName);
         Validate.NotNull(quamenexSettings);
-        await connection.ConnectQuamenex(quamenexSettings.Host, (int)quamenexSettings.Port, quamenexSettings.User, quamenexSettings.Password, null);
+        await connection.ConnectQuamenex(quamenexSettings.Host, quamenexSettings.Port, quamenexSettings.User, quamenexSettings.Password, null);
         if (connection.isConnectionSuccessful)
         {
             GenericHost.GetHostInstance().Services.GetRequiredService<ConnectionStatusViewModel>().Quamenex = QuamenexStatus.Connected;

@@ -98,7 +98,7 @@ internal sealed partial class PageToolsViewModel : ViewModelBase, IAsyncDisposab
                 SkyHubSettings? skyHubSettings = _settingsService.GetSettings<SkyHubSettings>(Properties.Resources.LabelSkyHubSettingsName);
                 Validate.NotNull(skyHubSettings);
 
-                using (SshClient ssh = new SshClient(skyHubSettings.IpAddress, (int)skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password))
+                using (SshClient ssh = new SshClient(skyHubSettings.IpAddress, skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password))
                 {
                     try
                     {

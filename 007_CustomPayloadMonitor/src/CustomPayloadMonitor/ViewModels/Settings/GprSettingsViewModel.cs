@@ -105,9 +105,9 @@ internal sealed partial class GprSettingsViewModel
 
     private void OnSettingPropertyChanged(object? sender, PropertyChangedEventArgs e)
     {
-        ((IRelayCommand<bool>)RefreshSettingsCommand).NotifyCanExecuteChanged();
-        ((IAsyncRelayCommand)ResetSettingsCommand).NotifyCanExecuteChanged();
-        ((IAsyncRelayCommand)SaveSettingsCommand).NotifyCanExecuteChanged();
+        RefreshSettingsCommand.NotifyCanExecuteChanged();
+        ResetSettingsCommand.NotifyCanExecuteChanged();
+        SaveSettingsCommand.NotifyCanExecuteChanged();
     }
 
     internal void Initialize(

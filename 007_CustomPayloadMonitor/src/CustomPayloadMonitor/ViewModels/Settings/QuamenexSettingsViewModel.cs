@@ -129,7 +129,7 @@ internal sealed partial class QuamenexSettingsViewModel : BaseSettingsViewModel
         return User != _currentQuamenexSettings.User
                || Password != _currentQuamenexSettings.Password
                || Host != _currentQuamenexSettings.Host
-               || (int?)Port != _currentQuamenexSettings.Port;
+               || Port != _currentQuamenexSettings.Port;
     }
     
     
@@ -162,7 +162,7 @@ internal sealed partial class QuamenexSettingsViewModel : BaseSettingsViewModel
         return User != _defaultQuamenexSettings.User 
                || Password != _defaultQuamenexSettings.Password
                || Host != _defaultQuamenexSettings.Host
-               || (int?)Port != _defaultQuamenexSettings.Port;
+               || Port != _defaultQuamenexSettings.Port;
     }
     
     

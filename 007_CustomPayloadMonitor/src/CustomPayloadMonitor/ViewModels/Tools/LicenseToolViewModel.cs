@@ -90,7 +90,7 @@ internal sealed partial class LicenseToolViewModel : ViewModelToolBase, IDisposa
 
             Validate.NotNull(skyHubSettings);
 
-            return new(skyHubSettings.IpAddress, (int)skyHubSettings.Port, skyHubSettings.User,
+            return new(skyHubSettings.IpAddress, skyHubSettings.Port, skyHubSettings.User,
                 new PasswordAuthenticationMethod(skyHubSettings.User, skyHubSettings.Password))
             {
                 Timeout = Constants.FiveSecondsTimeout
@@ -200,7 +200,7 @@ internal sealed partial class LicenseToolViewModel : ViewModelToolBase, IDisposa
 
             Validate.NotNull(skyHubSettings);
 
-            using (var sftp = new SftpClient(skyHubSettings.IpAddress, (int)skyHubSettings.Port,
+            using (var sftp = new SftpClient(skyHubSettings.IpAddress, skyHubSettings.Port,
                                              skyHubSettings.User, skyHubSettings.Password))
             {
                 _logger.LicenseToolViewModelGetLicenseFileAsyncChecking();
@@ -215,7 +215,7 @@ internal sealed partial class LicenseToolViewModel : ViewModelToolBase, IDisposa
                 return;
             }
 
-            using (var ssh = new SshClient(skyHubSettings.IpAddress, (int)skyHubSettings.Port,
+            using (var ssh = new SshClient(skyHubSettings.IpAddress, skyHubSettings.Port,
                                            skyHubSettings.User, skyHubSettings.Password))
             {
                 await ssh.ConnectAsync(CancellationToken.None).ConfigureAwait(false);

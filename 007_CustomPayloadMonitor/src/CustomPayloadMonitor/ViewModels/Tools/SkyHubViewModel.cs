@@ -148,7 +148,7 @@ internal partial class SkyHubViewModel : ViewModelToolBase
              {
                  var skyHubSettings = _settingsService.GetSettings<SkyHubSettings>(Resources.LabelSkyHubSettingsName);
                  Validate.NotNull(skyHubSettings);
-                 using (this.ssh = new(skyHubSettings.IpAddress, (int)skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password))
+                 using (this.ssh = new(skyHubSettings.IpAddress, skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password))
                  {
                      this.ssh.Connect();
                      _logger.SkyHubViewModelRebootStarted();
@@ -198,7 +198,7 @@ internal partial class SkyHubViewModel : ViewModelToolBase
             {
                 var skyHubSettings = _settingsService.GetSettings<SkyHubSettings>(Resources.LabelSkyHubSettingsName);
                 Validate.NotNull(skyHubSettings);
-                using (this.ssh = new(skyHubSettings.IpAddress, (int)skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password))
+                using (this.ssh = new(skyHubSettings.IpAddress, skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password))
                 {
                     this.ssh.Connect();
                     var cmd = this.ssh.RunCommand("uname -m");

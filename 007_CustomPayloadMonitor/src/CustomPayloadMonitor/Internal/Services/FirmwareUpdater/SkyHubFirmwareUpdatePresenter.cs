@@ -108,7 +108,7 @@ namespace CustomPayloadMonitor.Internal.Services.FirmwareUpdater
                 var skyHubSettings = _settingsService.GetSettings<SkyHubSettings>(Resources.LabelSkyHubSettingsName);
                 Validate.NotNull(skyHubSettings, nameof(skyHubSettings));
 
-                return new ConnectionInfo(skyHubSettings.IpAddress, (int)skyHubSettings.Port,  skyHubSettings.User,
+                return new ConnectionInfo(skyHubSettings.IpAddress, skyHubSettings.Port,  skyHubSettings.User,
                         new PasswordAuthenticationMethod(skyHubSettings.User, skyHubSettings.Password))
                 { Timeout = Constants.FiveSecondsTimeout };
             }
@@ -821,7 +821,7 @@ namespace CustomPayloadMonitor.Internal.Services.FirmwareUpdater
             var skyHubSettings = _settingsService.GetSettings<SkyHubSettings>(Resources.LabelSkyHubSettingsName);
             Validate.NotNull(skyHubSettings, nameof(skyHubSettings));
 
-            using var sftp = new SftpClient(skyHubSettings.IpAddress, (int)skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password);
+            using var sftp = new SftpClient(skyHubSettings.IpAddress, skyHubSettings.Port, skyHubSettings.User, skyHubSettings.Password);
             await sftp.ConnectAsync(CancellationToken.None).ConfigureAwait(false);
             return await sftp.ExistsAsync(@"/etc/skyhub/skyhub.lic").ConfigureAwait(false);
         }
