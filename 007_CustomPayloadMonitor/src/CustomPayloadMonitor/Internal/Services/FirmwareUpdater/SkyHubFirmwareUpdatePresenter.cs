@@ -690,7 +690,7 @@ namespace CustomPayloadMonitor.Internal.Services.FirmwareUpdater
 
             bool wifiOrEthernetDisconnected = false;
             bool isReconnectRequested = false;
-            for (int i = 0; i < 120; i++)
+            for (int i = 0; i < Constants.SkyHubRebootTimeoutSeconds; i++)
             {
                 Thread.Sleep(1000);
                 _skyHubViewModel.IsUploadProgressBarIndeterminate = true;
