@@ -74,7 +74,6 @@ namespace QUAMENEX.Sdk.Protocol.Encoding
 				return;
 			}
 
-			var field = telem.TelemetryField;
 			var range = telem.GetValidator();
 			if (range != null && !range.Validate(value.Value))
 			{
