@@ -303,7 +303,6 @@ namespace CustomPayloadMonitor.ViewModels
                     {
                         LinkViewModel.GetInstance().Links.Remove(v.Name);
                         Vehicles.RemoveAll(veh => veh.Id == v.Id);
-                        vehicleIdMap.Remove(v.Id);
                     }
                 }
                 catch (Exception)

@@ -371,14 +371,15 @@ internal sealed partial class PageStartViewModel : ObservableRecipient
                 {
                     Link.Links.Remove(v.Name);
                     Vehicles.RemoveAll(veh => veh.Id == v.Id);
-                    vehicleIdMap = Vehicles
-                       .Select((vehicle, index) => new { vehicle, index })
-                       .ToDictionary(p => p.vehicle.Id, p => p.index);
                 }
             }
             catch (Exception)
             {
             }
+
+            vehicleIdMap = Vehicles
+                .Select((vehicle, index) => new { vehicle, index })
+                .ToDictionary(p => p.vehicle.Id, p => p.index);
 
             if (Link.IsLinksEmpty())
             {
