@@ -71,14 +71,11 @@ namespace CustomPayloadMonitor.Payloads.Trace
                 + (chunkCount - chunks.Count) * MAX_TRACE_CHUNK_SIZE];
             int offset = 0;
 
-            int? prevChunkNum = -1;
+            int prevChunkNum = -1;
             foreach (KeyValuePair<byte, GprChunk> pair in chunks)
             {
                 // Adjust length if we skipped some chunks
-                if (prevChunkNum != null)
-                {
-                    offset += (pair.Key - prevChunkNum.Value - 1) * MAX_TRACE_CHUNK_SIZE;
-                }
+                offset += (pair.Key - prevChunkNum - 1) * MAX_TRACE_CHUNK_SIZE;
 
                 byte[] chunkData = pair.Value.rawData;
                 Buffer.BlockCopy(chunkData, 0, rawData, offset, chunkData.Length);
