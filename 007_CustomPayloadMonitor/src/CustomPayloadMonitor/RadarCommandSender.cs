@@ -145,9 +145,9 @@ namespace CustomPayloadMonitor
                 {
                     LogViewModel.GetLogger().WriteLog(abbr, "Command " + command.CommandName() + " failed. " + e.Message, LogMessageModel.MessageType.ERROR);
                 }
-            }
 
-            return success;
+                return success;
+            }
         }
 
         private bool TryAcquireLock(int vehicleId)

@@ -45,6 +45,7 @@ namespace CustomPayloadMonitor.Views
             UpdateDialogView window = new UpdateDialogView();
             window.DataContext = viewModel;
 
+            action = UpdateCloseAction.Later;
             isDialogOpen = true;
             await window.ShowDialog((Avalonia.Application.Current.ApplicationLifetime as Avalonia.Controls.ApplicationLifetimes.IClassicDesktopStyleApplicationLifetime).MainWindow).ConfigureAwait(false);
             isDialogOpen = false;

@@ -191,9 +191,9 @@ namespace CustomPayloadMonitor.Internal.Services
                 {
                     LoggerExtensions.GetLogger(loggerCategory).RadarCommandSenderSendCommandExceptionError(loggerCategory, command.CommandName(), e.Message);
                 }
-            }
 
-            return _success;
+                return _success;
+            }
         }
 
         /// <summary>
