@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # STAND-IN for the SkyHub on-board computer, SSH/SFTP side: Debian's OpenSSH server on 127.0.0.1 with the user
-# 'skyhub' (password 'skyhub') chrooted into a small SkyHub file system made from busybox, so that nothing the program
+# 'skyhub' (password 'skyhub') chrooted into a small SkyHub file system made from busybox and dash, so that nothing the program
 # runs over SSH touches this machine. It holds /etc/skyhub/serial_number, /data/, log files in the home folder and small
 # scripts for skyhub --version, service, reboot, dpkg and uname -m; no licence (/etc/skyhub/skyhub.lic). /data/ is a
 # 1 GiB tmpfs where mounting is allowed.
@@ -30,7 +30,9 @@ start() {
   mkdir -p "$root"/{bin,sbin,dev,tmp,data,etc/skyhub,usr/bin,usr/local/bin,home/skyhub,var/local/deb-repository}
   mount -t tmpfs -o size=1g tmpfs "$root/data" 2>/dev/null || true # a SkyHub-sized /data/ where the machine allows it
   cp "$(command -v busybox)" "$root/bin/busybox"
-  for applet in sh ash cat ls mkdir rm cp mv tar df grep uniq sleep echo true false gzip gunzip head tail find; do ln -s busybox "$root/bin/$applet"; done
+  # its shell is Debian's dash: busybox-static's own shell runs its applets (uname, dpkg, reboot) before the scripts below
+  cp /bin/dash "$root/bin/sh"; for lib in $(ldd /bin/dash | grep -o '/[^ ]*'); do install -D "$lib" "$root$lib"; done
+  for applet in ash cat ls mkdir rm cp mv tar df grep uniq sleep echo true false gzip gunzip head tail find; do ln -s busybox "$root/bin/$applet"; done
   [ -e "$root/dev/null" ] || mknod -m 666 "$root/dev/null" c 1 3
   chmod 1777 "$root/tmp"
   echo 'skyhub:x:'"$(id -u skyhub)"':'"$(id -g skyhub)"'::/home/skyhub:/bin/sh' > "$root/etc/passwd"
